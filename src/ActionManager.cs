@@ -22,9 +22,9 @@ public class ActionManager
 
     public static System.Action platformSDKInitEvent;
     // 登录回调
-    public static System.Action<PlatformMessageTypeLoginStats, object[]> platformSDKLoginEvent;
+    public static PlatformLoginHandler platformSDKLoginEvent;
     // 充值回调
-    public static System.Action<PlatformMessageTypePayStats, object[]> platformSDKPayEvent;
+    public static PlatformPayHandler platformSDKPayEvent;
     public static System.Action<SCShowTotalPayment> showTotalPayment;
     public static System.Action updateLoginReward;
     public static System.Action updateActiveSkill;
@@ -35,5 +35,17 @@ public class ActionManager
     public static System.Action AndroidSwitchCallBack;
 
     public static System.Action showLoadingUI;
-    
+
+    // The SDKs report a failure without data, so the data argument is optional.
+    public delegate void PlatformLoginHandler(PlatformMessageTypeLoginStats stats, object[] arr = null);
+    public delegate void PlatformPayHandler(PlatformMessageTypePayStats stats, object[] arr = null);
+
+    /// <summary>
+    /// The type passed to moneyChangeEvent: 0 everything, 1 gold, 2 diamonds, 3 relics.
+    /// </summary>
+    public static class MONEY_TYPE
+    {
+        public const int LITDIAMOND = 2;
+        public const int RELICS = 3;
+    }
 }

@@ -211,8 +211,8 @@ public class ActiveSkillBtn : MonoBehaviour {
     void SetSkillActive()
     {
         DisableButton();
-        activeTimeLeft = _asdi.activeTimer;
-        activeTimeTotal = _asdi.GetActiveTime();
+        activeTimeLeft = (float)_asdi.activeTimer;
+        activeTimeTotal = (float)_asdi.GetActiveTime();
         timeText.text = StringUtil.ShowTimeMMSS((int)activeTimeLeft);
 
         enabledImage.gameObject.SetActive(false);
@@ -225,7 +225,7 @@ public class ActiveSkillBtn : MonoBehaviour {
     {
         // A skill that is still active is shown as active; cooling is shown only after the active
         // time has run out.
-        float activeTimeLeft = _asdi.activeTimer;
+        float activeTimeLeft = (float)_asdi.activeTimer;
         if (activeTimeLeft > 0)
         {
             SetSkillActive();
@@ -233,8 +233,8 @@ public class ActiveSkillBtn : MonoBehaviour {
         }
         DisableButton();
 
-        coolDownTimeLeft = _asdi.coolDownTimer;
-        coolDownTimeTotal = _asdi.GetCooldownTime();
+        coolDownTimeLeft = (float)_asdi.coolDownTimer;
+        coolDownTimeTotal = (float)_asdi.GetCooldownTime();
         timeText.text = StringUtil.ShowTimeMMSS((int)coolDownTimeLeft);
 
         enabledImage.gameObject.SetActive(true);
@@ -303,11 +303,11 @@ public class ActiveSkillBtn : MonoBehaviour {
             {
                 // Re-read each frame so the rim follows the data object's cooldown; this branch
                 // needs coolDownTimeLeft > 0 to keep running.
-                coolDownTimeLeft = _asdi.coolDownTimer;
+                coolDownTimeLeft = (float)_asdi.coolDownTimer;
                 SetRimTimerProgress((coolDownTimeTotal - coolDownTimeLeft) / coolDownTimeTotal);
                 if (refreshTimer < 0)
                 {
-                    coolDownTimeLeft = _asdi.coolDownTimer;
+                    coolDownTimeLeft = (float)_asdi.coolDownTimer;
                     timeText.text = StringUtil.ShowTimeMMSS((int)coolDownTimeLeft);
                     enabledImage.gameObject.SetActive(true);
                     refreshTimer = COOLDOWN_TIMER_REFRESH_RATE;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameCommon;
 using UnityEngine.UI;
 
 public class ActiveTaskPanelUI : MonoBehaviour {

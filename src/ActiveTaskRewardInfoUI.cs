@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameCommon;
 using System.Collections.Generic;
 
 public class ActiveTaskRewardInfoUI : MonoBehaviour {

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
 using gameRes;
 using System;
-using evdario;
 
 //神器详情面板
 public class ArtifactInfoUI : MonoBehaviour

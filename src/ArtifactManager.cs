@@ -2,11 +2,9 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using gameRes;
-using pritanex.stat;
 using pritanex.game;
 using pritanex;
 using CodeStage.AntiCheat.ObscuredTypes;
-using BigNumber;
 
 /// <summary>
 /// Static registry of owned artifacts keyed by artifact id. Every artifact held here has its buff

@@ -2,11 +2,8 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using gameRes;
-using pritanex.stat;
 using pritanex.game;
-using SkillModel;
 using CodeStage.AntiCheat.ObscuredTypes;
-using BigNumber;
 
 /// <summary>
 /// Drives the stage loop: normal enemies fill a wave, then a timed boss is fought; winning moves to

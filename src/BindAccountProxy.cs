@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using pritanex.game;
 using ProtoBuf;
-using Net;
 
 public class BindAccountProxy :Proxy
 {

@@ -26,6 +26,7 @@ public class DoOnMainThread : MonoBehaviour {
 
             }
         }
+        HttpUtil.Update();
     }
 
 	private void OnDestroy(){

@@ -104,11 +104,11 @@ public class EnemyManager : MonoBehaviour
 			double doomDamage = PowerUpManager.instance.GetDoomDamage();
 			BattleManager.instance.damageCurrentEnemy
 			(doomDamage,
-				isMainHero: true,
-				addToCurrentStage: true,
-				spawnDamagePosition: PlayerManager.instance.GetDamageSpawnPos(),
-				playerHitMarkPosition: 0f,
-				flinch: true);	
+				isByPlayer: true,
+				showDamage: true,
+				damageTextPosition: PlayerManager.instance.GetDamageSpawnPos(),
+				damageTextSize: 0f,
+				shouldFlinch: true);	
 		} else {
 			PowerUpManager.instance.AddPowerUpToInventory (PowerUpID.HalfMonsterHP, 1);
 		}

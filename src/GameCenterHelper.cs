@@ -80,7 +80,7 @@ public class GameCenterHelper
 
     static void androidSDKLoginHandle(PlatformMessageTypeLoginStats stats, object[] arr)
     {
-        if (stats == PlatformMessageTypeLoginStats.SUCCESS) {
+        if (stats == PlatformMessageTypeLoginStats.success) {
             // The first element of arr is taken as the account id. A null arr keeps the previous
             // account.
             if (arr != null) {

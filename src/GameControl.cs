@@ -247,7 +247,7 @@ public class GameControl
 		GameSetManager.saveGoldSyncServer ();
 		PlayerManager.instance.currentDataInfo.SetPlayerProgress(0, 1);
 		PlayerManager.instance.currentDataInfo.updatePlayerStats();
-		BattleManager.instance.SetStageProgress(1);
+		BattleManager.instance.SetStageProgress(1, 1, 0, true);
 		PlayerManager.instance.uncollectedGold = 0;
 		PlayerManager.instance.rebirthEffect ();
 		UIManager.showUI ("ui/MapUI/restartGameUI");

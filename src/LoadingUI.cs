@@ -20,6 +20,14 @@ public class LoadingUI : MonoBehaviour
 
 	float width;
 
+    /// <summary>
+    /// Values for changeStats: connectNet (1) shows the enter button once the server answered.
+    /// </summary>
+    public static class LoadingChangeStats
+    {
+        public const int connectNet = 1;
+    }
+
     public LoadingUI()
     {
 

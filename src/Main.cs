@@ -1,7 +1,4 @@
 using System;
-using pritanex.event_;
-using net;
-using proto.role;
 using UnityEngine;
 using pritanex;
 using UnityEngine.Assertions;

@@ -53,6 +53,7 @@ public class NetManager
         proxys.Add("StatisticsProxy", new StatisticsProxy());
         proxys.Add("LuckBoxProxy", new LuckBoxProxy());		
         proxys.Add("everydayTaskProxy", new EverydayTaskProxy());
+        proxys.Add("activeTaskProxy", new ActiveTaskProxy());
 
 
 

@@ -927,7 +927,7 @@ public class PlayerManager : MonoBehaviour
         // The menu order is fixed: the hero entry first, then unlocked skills in heroSkills order,
         // then the salvage entry, then the diamond salvage entry.
         PlayerListData pld = new PlayerListData();
-        pld.type = PlayerListDataType.playerType;
+        pld.type = PlayerListDataType.player;
         pld.pdi = instance.currentDataInfo;
         list.Add(pld);
 

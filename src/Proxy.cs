@@ -2,7 +2,6 @@ using UnityEngine;
 using System.IO;
 using pritanex.game;
 using ProtoBuf;
-using Net;
 
 public abstract class Proxy
 {

@@ -56,7 +56,7 @@ public class RankProxy : Proxy
         MessageCode code = data.messageCode;
         if (code != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
             return;
         }
         SCGetRankReward msg = data.scGetRankReward;
@@ -103,7 +103,7 @@ public class RankProxy : Proxy
         MessageCode code = data.messageCode;
         if (code != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
             return;
         }
         SCShowRank msg = data.scShowRank;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using SimpleJSON;
 
 /// <summary>
 /// Startup loading chain: config, then local bundles, the server resource list, the listed bundles,

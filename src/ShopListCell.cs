@@ -74,7 +74,7 @@ public class ShopListCell : ListCell
             return;
         }
         lvUpBtnLabel.text = "购买";
-        if (sdi.type == ShopDataType.cash)
+        if (sdi.type == ShopDataType.pay)
         {
             PayInfo payInfo = sdi.payInfo;
             nameText.text = payInfo.name;
@@ -141,7 +141,7 @@ public class ShopListCell : ListCell
                 // of the skill's own timer.
                 if (sdi.pdi.powerUpID == PowerUpID.GuardianShield || sdi.pdi.powerUpID == PowerUpID.GuardianShieldForBig)
                 {
-                    System.Int32 guardianShieldTypeCooldown =PowerUpManager.instance.getGuardianShieldTypeCoolDown();
+                    System.Int32 guardianShieldTypeCooldown =(int)PowerUpManager.instance.getGuardianShieldTypeCoolDown();
 
                     if (guardianShieldTypeCooldown > 0)
                     {

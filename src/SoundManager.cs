@@ -107,7 +107,7 @@ public class SoundManager : MonoBehaviour {
 
 	int musicSoundId;
 
-	public void PlaySound( SoundEnum soundId, bool isLoop, bool isCache = false, SoundType type = SoundType.effect) {
+	public void PlaySound( SoundEnum soundId, bool isLoop = false, bool isCache = false, SoundType type = SoundType.effect) {
 
 		// A clip is cached only when isCache is true; otherwise it is loaded again on every call.
 		AudioClip audioClip = getAudioClip (soundId, isCache);

@@ -8,5 +8,6 @@ namespace UnityEngine
         public static void Log(object message) { Console.WriteLine(message); }
         public static void LogWarning(object message) { Console.WriteLine("[warning] " + message); }
         public static void LogError(object message) { Console.WriteLine("[error] " + message); }
+        public static void LogException(Exception e) { EngineLoop.LastException = e; Console.WriteLine("[exception] " + e); }
     }
 }

@@ -1,0 +1,105 @@
+// The host: does the Unity engine's part for the game on the engine stand-in. It builds the two
+// scenes' root objects, loads loadingScene and runs 30 frames a second, reading typed commands:
+//   tap            a touch on the battle area
+//   click NAME     a click on the active object of that name
+//   ui             prints the open panels and their visible texts
+//   wait SECONDS   lets the game run that long before the next command
+//   quit           quits the game
+// Options: --platform IPhonePlayer|Android (default desktop), --assets DIR, --prefs DIR.
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class Program
+{
+    const float Frame = 1f / 30;
+
+    public static int Main(string[] args)
+    {
+        string assets = null, prefs = null;
+        for (int i = 0; i + 1 < args.Length; i += 2)
+        {
+            if (args[i] == "--platform") Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[i + 1]);
+            else if (args[i] == "--assets") assets = args[i + 1];
+            else if (args[i] == "--prefs") prefs = args[i + 1];
+        }
+        Start(assets ?? FindAssets(), prefs);
+        var commands = new BlockingCollection<string>();
+        new Thread(() => { string l; while ((l = Console.ReadLine()) != null) commands.Add(l); commands.CompleteAdding(); }) { IsBackground = true }.Start();
+        while (!EngineLoop.QuitRequested)
+        {
+            string line;
+            if (commands.TryTake(out line, (int)(Frame * 1000)))
+            {
+                if (!Command(line.Trim())) break;
+            }
+            else if (commands.IsCompleted) break;
+            else EngineLoop.RunFrame(Frame);
+        }
+        return 0;
+    }
+
+    // Sets the engine's folders, registers the scenes and loads the first one.
+    public static void Start(string assets, string prefs)
+    {
+        Application.dataPath = assets;
+        Application.persistentDataPath = prefs ?? Path.Combine(Path.GetDirectoryName(assets), "run", "prefs");
+        EngineLoop.RegisterScene("loadingScene", Scenes.BuildLoadingScene);
+        EngineLoop.RegisterScene("mainScene", Scenes.BuildMainScene);
+        Application.LoadLevel("loadingScene");
+        EngineLoop.RunFrame(Frame);
+    }
+
+    // Runs one typed command; false ends the program.
+    public static bool Command(string line)
+    {
+        string[] parts = line.Split(new[] { ' ' }, 2);
+        switch (parts[0])
+        {
+            case "tap":
+                Input.PressMouse(new Vector3(Screen.width / 2f, Screen.height * 0.6f, 0));
+                EngineLoop.RunFrame(Frame);
+                Input.ReleaseMouse();
+                EngineLoop.RunFrame(Frame);
+                break;
+            case "click":
+                GameObject target = Scenes.FindActive(parts.Length > 1 ? parts[1] : "");
+                if (target == null) Console.WriteLine("no active object named " + (parts.Length > 1 ? parts[1] : ""));
+                else { EventSystem.Click(target); EngineLoop.RunFrame(Frame); }
+                break;
+            case "ui":
+                Scenes.PrintUI(Console.Out);
+                break;
+            case "wait":
+                float seconds = parts.Length > 1 ? float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture) : 1f;
+                for (float t = 0; t < seconds && !EngineLoop.QuitRequested; t += Frame)
+                {
+                    EngineLoop.RunFrame(Frame);
+                    Thread.Sleep((int)(Frame * 1000));
+                }
+                break;
+            case "quit":
+                Application.Quit();
+                EngineLoop.RunFrame(Frame);
+                return false;
+            case "":
+                break;
+            default:
+                Console.WriteLine("commands: tap, click NAME, ui, wait SECONDS, quit");
+                break;
+        }
+        return true;
+    }
+
+    // The Assets folder beside the program or one of the folders above it.
+    static string FindAssets()
+    {
+        for (string dir = AppContext.BaseDirectory; dir != null; dir = Path.GetDirectoryName(dir))
+            if (Directory.Exists(Path.Combine(dir, "Assets"))) return Path.Combine(dir, "Assets");
+        return Path.Combine(Directory.GetCurrentDirectory(), "Assets");
+    }
+}

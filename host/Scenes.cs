@@ -1,0 +1,114 @@
+// The host's scene builders: the root objects that the game's two scenes hold in the editor,
+// created by name with their components, and the host's view of the open panels.
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class Scenes
+{
+    static T Make<T>(string name, string tag = null) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        if (tag != null) go.tag = tag;
+        return go.AddComponent<T>();
+    }
+
+    static RectTransform Canvas(string name, string tag = null)
+    {
+        return (RectTransform)Make<Canvas>(name, tag).transform;
+    }
+
+    public static void BuildLoadingScene()
+    {
+        Make<Camera>("Main Camera", "MainCamera");
+        Make<EventSystem>("EventSystem");
+        Canvas("Canvas", "MainCanvas");
+        Make<ApplicationControl>("ApplicationControl");
+        Make<Main>("Main");
+    }
+
+    public static void BuildMainScene()
+    {
+        Make<Camera>("Main Camera", "MainCamera");
+        Make<Camera>("ShareCamera");
+        Make<EventSystem>("EventSystem");
+        Make<ApplicationControl>("ApplicationControl");
+        Make<BossKillHeroHelp>("BossKillHeroHelp");
+        Make<WeChatHelper>("WeChatHelper");
+
+        Make<SoundManager>("soundManager");
+        Make<SpriteManager>("spriteManager");
+        MapManager map = Make<MapManager>("mapManager");
+        map.skyLayer = Layer(map, "sky");
+        map.centerLayer = Layer(map, "center");
+        map.roadLayer = Layer(map, "road");
+        Make<TouchManager>("touchManager");
+        Make<PlayerTapManager>("playerTabManager");
+        Make<PlayerManager>("playerManager");
+        Make<HeroManager>("heroManager");
+        Make<EnemyManager>("enemyManager");
+        Make<SkillManager>("skillManager");
+        Make<PowerUpManager>("powerUpManager");
+        Make<BattleManager>("battleManager");
+        Make<TapBattleManager>("tapBattleManager");
+        Make<NewPlayerHelpManager>("newPlayerHelpManager");
+        Make<AngerManager>("angerManager");
+        Make<TrophyManager>("trophyManager");
+        FairyManager fairies = Make<FairyManager>("fairyManager");
+        fairies.fairyPrefab = ResLoader.loadGameRes(PathConst.FAIRY_PREFAB_PATH) as GameObject;
+        Make<ActiveManager>("activeManager");
+
+        RectTransform main = Canvas("mainUICanvas");
+        RectTransform share = Canvas("shareCanvas");
+        share.gameObject.AddComponent<ShareChange>();
+        RectTransform helper = Canvas("newHelperCanvas");
+        RectTransform effect = Canvas("effectCanvas");
+        SecondSceneUI ui = Make<SecondSceneUI>("SecondSceneUI");
+        ui.mainUICanvasRT = main;
+        ui.shareCanvasRT = share;
+        ui.newHelperCanvasRT = helper;
+        ui.effectCanvasRT = effect;
+    }
+
+    static SpriteRenderer Layer(MapManager map, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(map.transform, false);
+        return go.AddComponent<SpriteRenderer>();
+    }
+
+    // The active object of that name; a clickable one is preferred when several share it.
+    public static GameObject FindActive(string name)
+    {
+        GameObject found = null;
+        foreach (GameObject root in EngineLoop.AllRootObjects)
+            foreach (Transform t in root.GetComponentsInChildren<Transform>())
+            {
+                GameObject go = t.gameObject;
+                if (!go.activeInHierarchy || (go.name != name && go.name != name + "(Clone)")) continue;
+                if (go.GetComponent<Selectable>() != null) return go;
+                if (found == null) found = go;
+            }
+        return found;
+    }
+
+    // Each active object under a canvas that shows text, with its path and the text.
+    public static void PrintUI(TextWriter o)
+    {
+        foreach (GameObject root in EngineLoop.AllRootObjects)
+        {
+            if (root.GetComponent<Canvas>() == null || !root.activeInHierarchy) continue;
+            foreach (Transform panel in root.transform)
+            {
+                if (!panel.gameObject.activeInHierarchy) continue;
+                o.WriteLine("[" + panel.name + "]");
+                foreach (Text text in panel.GetComponentsInChildren<Text>())
+                    if (!string.IsNullOrEmpty(text.text)) o.WriteLine("  " + text.name + ": " + text.text.Replace("\n", " "));
+                foreach (Button button in panel.GetComponentsInChildren<Button>())
+                    if (button.interactable) o.WriteLine("  (button) " + button.name);
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Login result of a channel SDK.
+/// </summary>
+public enum PlatformMessageTypeLoginStats
+{
+    success,
+    fail
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// History values that StatisticsManager.addProgress updates.
+/// </summary>
+public enum StatisticsType
+{
+    maxPlayerLevel,
+    onLineTime,
+    totalQTE
+}

@@ -1,0 +1,40 @@
+// Stand-in for the Unity engine's Vector2: a 2D vector with real arithmetic.
+using System;
+
+namespace UnityEngine
+{
+    public struct Vector2 : IEquatable<Vector2>
+    {
+        public float x, y;
+        public Vector2(float x, float y) { this.x = x; this.y = y; }
+        public float this[int i] { get { return i == 0 ? x : y; } set { if (i == 0) x = value; else y = value; } }
+        public static Vector2 zero { get { return new Vector2(0, 0); } }
+        public static Vector2 one { get { return new Vector2(1, 1); } }
+        public static Vector2 up { get { return new Vector2(0, 1); } }
+        public float sqrMagnitude { get { return x * x + y * y; } }
+        public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
+        public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
+        public static float Dot(Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }
+        public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
+        public static Vector2 Scale(Vector2 a, Vector2 b) { return new Vector2(a.x * b.x, a.y * b.y); }
+        public static float Angle(Vector2 from, Vector2 to)
+        {
+            float d = (float)Math.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
+            return d < 1e-15f ? 0 : (float)Math.Acos(Mathf.Clamp(Dot(from, to) / d, -1, 1)) * Mathf.Rad2Deg;
+        }
+        public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
+        public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
+        public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
+        public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
+        public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
+        public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
+        public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).sqrMagnitude < 1e-10f; }
+        public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
+        public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
+        public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
+        public bool Equals(Vector2 o) { return x == o.x && y == o.y; }
+        public override bool Equals(object o) { return o is Vector2 && Equals((Vector2)o); }
+        public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
+        public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")"; }
+    }
+}
