@@ -93,6 +93,7 @@ public class Main : MonoBehaviour
 
     private void localResLoadedCompleteFun()
     {
+        showLoadingUI();
 
 
     }

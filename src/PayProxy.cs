@@ -96,7 +96,7 @@ public class PayProxy : Proxy
         MessageCode code = data.messageCode;
         if (code != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
         if (sendOrderCallBack != null)
@@ -107,7 +107,7 @@ public class PayProxy : Proxy
         MessageCode code = data.messageCode;
         if (code != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
         SCGenOrderId msg = data.scGenOrderId;
@@ -119,7 +119,7 @@ public class PayProxy : Proxy
         MessageCode code = data.messageCode;
         if (code != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
         SCReciveVipReward msg = data.scReciveVipReward;
@@ -135,7 +135,7 @@ public class PayProxy : Proxy
         MessageCode code = data.messageCode;
         if (code != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
         SCBuyWeapon msg = data.scBuyWeapon;
@@ -172,7 +172,7 @@ public class PayProxy : Proxy
         MessageCode code = data.messageCode;
         if (code != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
         SCShowShop msg = data.scShowShop;
@@ -196,7 +196,7 @@ public class PayProxy : Proxy
         MessageCode code = data.messageCode;
         if (code != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
         SCBuyGift msg = data.scBuyGift;
@@ -323,7 +323,7 @@ public class PayProxy : Proxy
         MessageCode code = data.messageCode;
         if (code != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
         SCReciveTotalPaymentReward msg = data.scReciveTotalPaymentReward;
@@ -379,7 +379,7 @@ public class PayProxy : Proxy
         MessageCode code = data.messageCode;
         if (code != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
         SCPayment msg = data.scPayment;

@@ -83,7 +83,7 @@ public class PromptTextEffect : MonoBehaviour {
         }
     }
 
-    public static void ShowPrompt(string str)
+    public static void ShowPrompt(string str, object data = null)
     {
         // Prompts are dropped silently until PreloadDamageTexts has set the parent.
         if (parent == null)

@@ -56,7 +56,7 @@ public class RankProxy : Proxy
         MessageCode code = data.messageCode;
         if (code != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
         SCGetRankReward msg = data.scGetRankReward;
@@ -103,7 +103,7 @@ public class RankProxy : Proxy
         MessageCode code = data.messageCode;
         if (code != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
         SCShowRank msg = data.scShowRank;

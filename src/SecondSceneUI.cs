@@ -48,6 +48,10 @@ public class SecondSceneUI : MonoBehaviour {
 		ShareChange sc = shareCanvasRT.GetComponent<ShareChange>();
 		sc.s1 = shareUI1.GetComponent<WeChatPicShareUI>();
 		sc.s2 = shareUI2.GetComponent<StatisticsShareUI>();
+
+		// A login answered with a new player has no character yet: the player names one first.
+		if (GameControl.isCreatePlayer)
+			UIManager.showUI(UIPathDefine.CREATE_PLAYER_UI);
 	}
 
 

@@ -39,7 +39,7 @@ public class StatisticsProxy : Proxy
     {
         if (data.messageCode != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
         SCChangePlayerName msg = data.scChangePlayerName;
@@ -54,7 +54,7 @@ public class StatisticsProxy : Proxy
     {
         if (data.messageCode != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
     }

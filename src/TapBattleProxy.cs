@@ -41,7 +41,7 @@ public class TapBattleProxy : Proxy
     {
         if (data.messageCode != MessageCode.OK)
         {
-            PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+            PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
             return;
         }
         SCTakeTapBattleReward msg = data.scTakeTapBattleReward;

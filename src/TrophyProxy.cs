@@ -89,7 +89,7 @@ public class TrophyProxy : Proxy
 	{
 		if (data.messageCode != MessageCode.OK)
 		{
-			PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
+			PromptTextEffect.ShowPrompt("请求异常，请重新登录！", null);
 			return;
 		}
 	}

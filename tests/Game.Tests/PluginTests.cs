@@ -1,11 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using UnityEngine;
 using Xunit;
 
+[Collection("engine")]
 public class PluginTests
 {
-    // Settings written by saveValue come back unchanged through getValue.
+    // Settings written by saveValue come back unchanged through getValue after a restart (the
+    // prefs file read again).
     [Fact]
     public void SavedSettingsRoundTrip()
     {
+        string dir = Path.Combine(Path.GetTempPath(), "pluginTests" + Guid.NewGuid().ToString("N"));
+        Application.persistentDataPath = dir;
         GameControl.sessionKey = "key-42";
         GameControl.openAdVideo = false;
         GameControl.playerServerId = 9007199254740993L;
@@ -22,14 +31,11 @@ public class PluginTests
         GameControl.sessionKey = string.Empty;
         GameControl.openAdVideo = true;
         GameControl.playerServerId = 0;
-        GameControl.volume = 0;
-        GameControl.volume1 = 0;
-        GameSetManager.killInWave = 0;
-        GameControl.exitTime = 0;
-        GameSetManager.artifact_newHelp = 0;
-        GameControl.resVersion = 0;
-        GameControl.showMsgByBossTime = 0;
+        GameControl.volume = GameControl.volume1 = 0;
+        GameSetManager.killInWave = GameControl.exitTime = GameSetManager.artifact_newHelp = 0;
+        GameControl.resVersion = GameControl.showMsgByBossTime = 0;
         GameControl.localResVersion = null;
+        Application.persistentDataPath = dir;
         GameSetManager.getValue();
 
         Assert.Equal("key-42", GameControl.sessionKey);
@@ -43,5 +49,26 @@ public class PluginTests
         Assert.Equal(12, GameControl.resVersion);
         Assert.Equal(3, GameControl.showMsgByBossTime);
         Assert.Equal("1.0.3", GameControl.localResVersion);
+    }
+
+    // The UC SDK's JSON answers reach the game's login event: no local account fails, the named
+    // account signs in with its sid.
+    [Fact]
+    public void UcLoginSignsInTheLocalAccount()
+    {
+        EngineLoop.Reset();
+        ParseConfig.parse(Encoding.UTF8.GetBytes("{\"isShowChannel\":\"true\"}"));
+        GameControl.currentPlatform = pritanex.game.PlatformType.UC;
+        List<object> got = new List<object>();
+        ActionManager.platformSDKLoginEvent = (stats, arr) => got.Add(arr == null ? (object)stats : arr[0]);
+        PlatformMessageHandle.current.init();
+        UCGameSdk.localAccount = null;
+        PlatformMessageHandle.current.login();
+        UCGameSdk.localAccount = "uc-7";
+        PlatformMessageHandle.current.login();
+        GameControl.currentPlatform = pritanex.game.PlatformType.IOS;
+        ActionManager.platformSDKLoginEvent = null;
+
+        Assert.Equal(new object[] { PlatformMessageTypeLoginStats.fail, "uc-7" }, got);
     }
 }
