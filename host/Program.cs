@@ -2,6 +2,7 @@
 // scenes' root objects, loads loadingScene and runs 30 frames a second, reading typed commands:
 //   tap            a touch on the battle area
 //   click NAME     a click on the active object of that name
+//   type NAME TEXT types TEXT into the active input field of that name
 //   ui             prints the open panels and their visible texts
 //   wait SECONDS   lets the game run that long before the next command
 //   quit           quits the game
@@ -71,6 +72,13 @@ public static class Program
                 if (target == null) Console.WriteLine("no active object named " + (parts.Length > 1 ? parts[1] : ""));
                 else { EventSystem.Click(target); EngineLoop.RunFrame(Frame); }
                 break;
+            case "type":
+                string[] typed = line.Split(new[] { ' ' }, 3);
+                GameObject box = typed.Length > 1 ? Scenes.FindActive(typed[1]) : null;
+                InputField field = box != null ? box.GetComponent<InputField>() : null;
+                if (field == null) Console.WriteLine("no active input field named " + (typed.Length > 1 ? typed[1] : ""));
+                else { field.text = typed.Length > 2 ? typed[2] : ""; field.onEndEdit.Invoke(field.text); EngineLoop.RunFrame(Frame); }
+                break;
             case "ui":
                 Scenes.PrintUI(Console.Out);
                 break;
@@ -89,7 +97,7 @@ public static class Program
             case "":
                 break;
             default:
-                Console.WriteLine("commands: tap, click NAME, ui, wait SECONDS, quit");
+                Console.WriteLine("commands: tap, click NAME, type NAME TEXT, ui, wait SECONDS, quit");
                 break;
         }
         return true;
