@@ -39,11 +39,24 @@ public static class Scenes
         Make<WeChatHelper>("WeChatHelper");
 
         Make<SoundManager>("soundManager");
-        Make<SpriteManager>("spriteManager");
+        // The icon lists the designer filled with art, one blank sprite per icon the game indexes.
+        SpriteManager sprites = Make<SpriteManager>("spriteManager");
+        sprites.hisl = Part<HeroIconSpriteList>(sprites, "hisl");
+        sprites.hisl.heroIcon = Blank(34);
+        sprites.hisl.heroSkillIcon = Blank(10);
+        sprites.hisl.heroWeaponIcon = Blank(33);
+        sprites.ai = Part<ArtifactIcon>(sprites, "ai");
+        sprites.ai.artifactIconSpriteList = Blank(30);
+        sprites.si = Part<ShopIcon>(sprites, "si");
+        sprites.si.shopIconSpriteList = Blank(8);
+        sprites.psi = Part<PlayerSkillIcon>(sprites, "psi");
+        sprites.psi.skillIcon = Blank(6);
+        sprites.taskIcon = Part<everydayTaskIcon>(sprites, "taskIcon");
+        sprites.taskIcon.iconList = Blank(8);
         MapManager map = Make<MapManager>("mapManager");
-        map.skyLayer = Layer(map, "sky");
-        map.centerLayer = Layer(map, "center");
-        map.roadLayer = Layer(map, "road");
+        map.skyLayer = Part<SpriteRenderer>(map, "sky");
+        map.centerLayer = Part<SpriteRenderer>(map, "center");
+        map.roadLayer = Part<SpriteRenderer>(map, "road");
         Make<TouchManager>("touchManager");
         Make<PlayerTapManager>("playerTabManager");
         Make<PlayerManager>("playerManager");
@@ -72,11 +85,18 @@ public static class Scenes
         ui.effectCanvasRT = effect;
     }
 
-    static SpriteRenderer Layer(MapManager map, string name)
+    static T Part<T>(Component owner, string name) where T : Component
     {
         GameObject go = new GameObject(name);
-        go.transform.SetParent(map.transform, false);
-        return go.AddComponent<SpriteRenderer>();
+        go.transform.SetParent(owner.transform, false);
+        return go.AddComponent<T>();
+    }
+
+    static Sprite[] Blank(int count)
+    {
+        Sprite[] list = new Sprite[count];
+        for (int i = 0; i < count; i++) list[i] = Resources.Load<Sprite>("images/blank");
+        return list;
     }
 
     // The active object of that name; a clickable one is preferred when several share it.

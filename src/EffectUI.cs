@@ -8,11 +8,11 @@ public class EffectUI : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Registers this object as UIManager.EffectUI; UIs that parent to it, such as ChangeMapUI,
-    /// need this to have run first.
+    /// Registers this object as UIManager.MainCanvasEffectUI; UIs that parent to it, such as
+    /// ComboUI, CritDamageUI and FairyIcon, need this to have run first.
     /// </summary>
     void Start () {
-        UIManager.EffectUI = gameObject;
+        UIManager.MainCanvasEffectUI = gameObject;
         PromptTextEffect.PreloadDamageTexts(gameObject);
     }
    

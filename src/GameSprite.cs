@@ -18,6 +18,19 @@ public class GameSprite : LWFObject
     protected PlayWrapMode _currentWrapMode;
 
     /// <summary>
+    /// A sprite lives on the battle map: one made without a parent joins GameConst.mapLayer, so its
+    /// local position and its parent's scale are the map's.
+    /// </summary>
+    protected override void Awake()
+    {
+        base.Awake();
+        if (transform.parent == null && GameConst.mapLayer != null)
+        {
+            transform.SetParent(GameConst.mapLayer, false);
+        }
+    }
+
+    /// <summary>
     /// Loads the sprite's LWF data; each sprite knows its own path.
     /// </summary>
     public virtual void loadData()

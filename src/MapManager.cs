@@ -23,6 +23,7 @@ public class MapManager : MonoBehaviour {
 	
 	// Init
 	void Awake(){
+		GameConst.mapLayer = transform;
 			
 		currentIndex = Random.Range(1001, 1016);
 		List<MapData> list = GameConfig.mapData.maplist;

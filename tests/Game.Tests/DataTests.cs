@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 using gameRes;
 using UnityEngine;
 using Xunit;
@@ -8,22 +7,13 @@ using Xunit;
 [Collection("engine")]
 public class DataTests
 {
-    static string assetsDir([CallerFilePath] string source = "")
-    {
-        foreach (string start in new[] { Path.GetDirectoryName(typeof(DataTests).Assembly.Location), Path.GetDirectoryName(source) })
-            for (string dir = start; dir != null; dir = Path.GetDirectoryName(dir))
-                if (Directory.Exists(Path.Combine(dir, "Assets/Resources/data")))
-                    return Path.Combine(dir, "Assets");
-        throw new DirectoryNotFoundException("Assets");
-    }
-
     // The shipped pb.bytes goes through GameControl.loadConfig and GameConfig.parse and holds every
     // row the game indexes by id.
     [Fact]
     public void ShippedGameDataParsesWithTheRowsTheGameIndexes()
     {
         EngineLoop.Reset();
-        Application.dataPath = assetsDir();
+        Application.dataPath = Path.Combine(TestPaths.Repo, "Assets");
         CacheManager.allClear();
         GameControl.loadConfig();
 

@@ -2,24 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
 [Collection("engine")]
 public class LoaderTests
 {
-    // The repository folder holding Assets/: found above the test assembly, or above this source
-    // file when the build output lives elsewhere.
-    static string repoDir([CallerFilePath] string source = "")
-    {
-        foreach (string start in new[] { Path.GetDirectoryName(typeof(LoaderTests).Assembly.Location), Path.GetDirectoryName(source) })
-            for (string dir = start; dir != null; dir = Path.GetDirectoryName(dir))
-                if (Directory.Exists(Path.Combine(dir, "Assets")))
-                    return dir;
-        throw new DirectoryNotFoundException("Assets");
-    }
-
     static void runFramesUntil(Func<bool> done)
     {
         for (int i = 0; i < 300 && !done(); i++)
@@ -52,7 +40,7 @@ public class LoaderTests
         Assert.NotNull(ResLoader.loadAndInstantiate("ui/noticeUI/noticeUI").GetComponent<NoticeUI>());
         CacheManager.allClear();
         Assert.NotNull(ResLoader.loadAndInstantiate("ui/noticeUI/noticeUI").GetComponent<NoticeCellUI>());
-        Application.dataPath = Path.Combine(repoDir(), "Assets");
+        Application.dataPath = Path.Combine(TestPaths.Repo, "Assets");
         Directory.Delete(dir, true);
     }
 
@@ -61,7 +49,7 @@ public class LoaderTests
     public void ShippedConfigSetsServerPaths()
     {
         EngineLoop.Reset();
-        Application.dataPath = Path.Combine(repoDir(), "Assets");
+        Application.dataPath = Path.Combine(TestPaths.Repo, "Assets");
         bool done = false;
         ResControl.localConfig(() => done = true);
         runFramesUntil(() => done);
@@ -78,7 +66,7 @@ public class LoaderTests
     public void ShippedNoticeFileContinuesTheStart()
     {
         EngineLoop.Reset();
-        PathConst.RESOURCE_PATH = "file://" + Path.Combine(repoDir(), "stubs/GameServer/res/").Replace('\\', '/');
+        PathConst.RESOURCE_PATH = "file://" + Path.Combine(TestPaths.Repo, "stubs/GameServer/res/").Replace('\\', '/');
         bool done = false;
         ResControl.loadNotice(() => done = true);
         runFramesUntil(() => done);
@@ -106,7 +94,7 @@ public class LoaderTests
     public void SpriteReportsOnceMotionAfterItEnds()
     {
         EngineLoop.Reset();
-        Application.dataPath = Path.Combine(repoDir(), "Assets");
+        Application.dataPath = Path.Combine(TestPaths.Repo, "Assets");
         FairySprite fairy = new GameObject("fairy").AddComponent<FairySprite>();
         List<string> completed = new List<string>();
         fairy.aniPlayComplete += completed.Add;

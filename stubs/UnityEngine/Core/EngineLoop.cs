@@ -69,7 +69,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject go in SceneObjects()) { go.destroyed = true; foreach (Component c in go.comps) c.destroyed = true; }
+            foreach (GameObject go in roots.ToArray()) DestroyNow(go);
             roots.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear(); pendingLoads.Clear(); scenes.Clear();
             clock = realClock = 0;
             Time.time = Time.realtimeSinceStartup = Time.deltaTime = Time.unscaledDeltaTime = 0;
