@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// The game started once as a player starts it: the server stand-in on a free port, the host's
+// scenes from loadingScene, Enter, and a new player named Hero, into the main scene with an enemy.
+// The tests of the "game" collection play their jobs on it one after another.
+public class GameFixture
+{
+    public readonly string Assets, Prefs;
+    public readonly long NewPlayerId;
+
+    public GameFixture()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "game" + Guid.NewGuid().ToString("N"));
+        Assets = Path.Combine(dir, "Assets");
+        Prefs = Path.Combine(dir, "prefs");
+        Directory.CreateDirectory(Path.Combine(Assets, "StreamingAssets"));
+        Directory.CreateSymbolicLink(Path.Combine(Assets, "Resources"), Path.Combine(TestPaths.Repo, "Assets/Resources"));
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        File.WriteAllText(Path.Combine(Assets, "StreamingAssets/config.bytes"), "{\"serverPath\":\"http://127.0.0.1:" + port + "/game.lc\",\"resPath\":\"http://127.0.0.1:" + port + "/\",\"isShowAdmob\":\"false\",\"isShowChannel\":\"false\",\"isUseAnySdk\":\"false\"}");
+        new Thread(() => GameServer.Program.Main(new[] { "--port", port.ToString(), "--state", Path.Combine(dir, "players.bin"),
+            "--res", Path.Combine(TestPaths.Repo, "stubs/GameServer/res"), "--data", Path.Combine(TestPaths.Repo, "Assets/Resources/data/pb.bytes") })) { IsBackground = true }.Start();
+
+        EngineLoop.Reset();
+        global::Program.Start(Assets, Prefs);
+        RunUntil(() => Shown("enterBtn"));
+        Do("click enterBtn");
+        RunUntil(() => Shown("sendBtn"));
+        NewPlayerId = Login().currentPlayer.playerId;
+        Do("type nameText Hero");
+        Do("click sendBtn");
+        RunUntil(() => BattleManager.instance != null && BattleManager.instance.currentEnemy != null && !Shown("sendBtn"));
+    }
+
+    public static LoginProxy Login()
+    {
+        return NetManager.getProxyByName("loginProxy") as LoginProxy;
+    }
+
+    // Runs frames until done, for at most the given seconds of real time.
+    public static void RunUntil(Func<bool> done, double seconds = 30)
+    {
+        DateTime end = DateTime.Now.AddSeconds(seconds);
+        while (DateTime.Now < end && !done())
+        {
+            EngineLoop.RunFrame();
+            Thread.Sleep(5);
+        }
+        Assert.True(done());
+    }
+
+    public static bool Shown(string name)
+    {
+        return Scenes.FindActive(name) != null;
+    }
+
+    // A typed command of the host: tap, click NAME, type NAME TEXT, wait SECONDS.
+    public static void Do(string command)
+    {
+        global::Program.Command(command);
+    }
+}
+
+[CollectionDefinition("game")]
+public class GameCollection : ICollectionFixture<GameFixture>
+{
+}
