@@ -31,7 +31,12 @@ public static class Scenes
 
     public static void BuildMainScene()
     {
-        Make<Camera>("Main Camera", "MainCamera");
+        // The battle camera: orthographic, one unit a pixel, looking at the map from z = -10.
+        Camera camera = Make<Camera>("Main Camera", "MainCamera");
+        camera.orthographic = true;
+        camera.orthographicSize = Screen.height / 2f;
+        camera.transform.position = new Vector3(0, 0, -10);
+        camera.gameObject.AddComponent<CameraShake>();
         Make<Camera>("ShareCamera");
         Make<EventSystem>("EventSystem");
         Make<ApplicationControl>("ApplicationControl");
@@ -99,19 +104,21 @@ public static class Scenes
         return list;
     }
 
-    // The active object of that name; a clickable one is preferred when several share it.
+    // The active object of that name; when several share it, an enabled button on the panel drawn
+    // last (on top) is preferred.
     public static GameObject FindActive(string name)
     {
-        GameObject found = null;
+        GameObject found = null, clickable = null;
         foreach (GameObject root in EngineLoop.AllRootObjects)
             foreach (Transform t in root.GetComponentsInChildren<Transform>())
             {
                 GameObject go = t.gameObject;
                 if (!go.activeInHierarchy || (go.name != name && go.name != name + "(Clone)")) continue;
-                if (go.GetComponent<Selectable>() != null) return go;
-                if (found == null) found = go;
+                found = go;
+                Selectable selectable = go.GetComponent<Selectable>();
+                if (selectable != null && selectable.interactable) clickable = go;
             }
-        return found;
+        return clickable ?? found;
     }
 
     // Each active object under a canvas that shows text, with its path and the text.

@@ -25,6 +25,7 @@ public class SecondSceneUI : MonoBehaviour {
 		UIManager.MainUI = mainUICanvasRT.gameObject;
 		UIManager.EffectUI = effectCanvasRT.gameObject;
 		UIManager.newHelperUI = newHelperCanvasRT.gameObject;
+		ArtifactInfoUI.parent = mainUICanvasRT.gameObject;
 
 		mainUI = Instantiate(ResLoader.loadGameRes("ui/mainUI/mainUI")) as GameObject;
 		// The false argument keeps the prefab's local layout instead of preserving its world

@@ -36,7 +36,7 @@ public class WeekBattleBtn : MonoBehaviour
             {
                 this.btn.gameObject.SetActive(false);
             }
-			else if(this.currentPlayer.newGameCount >= 1)
+			else if((NetManager.getProxyByName("loginProxy") as LoginProxy).currentPlayer.newGameCount >= 1)
             {
                 this.btn.gameObject.SetActive(true);
             }

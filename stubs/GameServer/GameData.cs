@@ -68,6 +68,19 @@ namespace GameServer
 					foreach (JsonElement v in r.EnumerateArray())
 					{
 						PropertyInfo f = row.GetProperty(cols[i++]);
+						if (v.ValueKind == JsonValueKind.Array)
+						{
+							// A list column holds objects naming their fields, e.g. [{"skillId":101,"count":2}].
+							Type t = f.PropertyType.GetGenericArguments()[0];
+							foreach (JsonElement e in v.EnumerateArray())
+							{
+								object item = Activator.CreateInstance(t);
+								foreach (JsonProperty q in e.EnumerateObject())
+									t.GetProperty(q.Name).SetValue(item, Convert.ChangeType(q.Value.GetDouble(), t.GetProperty(q.Name).PropertyType));
+								((IList)f.GetValue(o)).Add(item);
+							}
+							continue;
+						}
 						f.SetValue(o, f.PropertyType == typeof(string) ? v.GetString() : f.PropertyType == typeof(bool) ? v.GetBoolean()
 							: Convert.ChangeType(v.GetDouble(), f.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
 					}

@@ -64,3 +64,21 @@ public class EngineTests
         Assert.Equal(1234, GameSetManager.getDoubleFairyTime());
     }
 }
+
+[Collection("game")]
+public class MenuTabTests
+{
+    // The menu's tabs share the view's ToggleGroup: opening the hero tab turns the player tab off;
+    // clicking the open tab again closes it.
+    [Fact]
+    public void OpeningTheHeroTabTurnsThePlayerTabOff()
+    {
+        menuUI menu = Object.FindObjectOfType<menuUI>();
+        GameFixture.Do("click playerBtn");
+        GameFixture.Do("click heroBtn");
+        Assert.True(menu.heroBtn.isOn);
+        Assert.False(menu.playerBtn.isOn);
+        GameFixture.Do("click heroBtn");
+        Assert.False(menu.heroBtn.isOn);
+    }
+}

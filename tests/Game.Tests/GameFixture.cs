@@ -27,7 +27,7 @@ public class GameFixture
         probe.Stop();
         File.WriteAllText(Path.Combine(Assets, "StreamingAssets/config.bytes"), "{\"serverPath\":\"http://127.0.0.1:" + port + "/game.lc\",\"resPath\":\"http://127.0.0.1:" + port + "/\",\"isShowAdmob\":\"false\",\"isShowChannel\":\"false\",\"isUseAnySdk\":\"false\"}");
         new Thread(() => GameServer.Program.Main(new[] { "--port", port.ToString(), "--state", Path.Combine(dir, "players.bin"),
-            "--res", Path.Combine(TestPaths.Repo, "stubs/GameServer/res"), "--data", Path.Combine(TestPaths.Repo, "Assets/Resources/data/pb.bytes") })) { IsBackground = true }.Start();
+            "--res", Path.Combine(TestPaths.Repo, "stubs/GameServer/res"), "--data", Path.Combine(TestPaths.Repo, "Assets/Resources/data/pb.bytes"), "--battles" })) { IsBackground = true }.Start();
 
         EngineLoop.Reset();
         global::Program.Start(Assets, Prefs);
@@ -45,14 +45,19 @@ public class GameFixture
         return NetManager.getProxyByName("loginProxy") as LoginProxy;
     }
 
-    // Runs frames until done, for at most the given seconds of real time.
-    public static void RunUntil(Func<bool> done, double seconds = 30)
+    // Runs frames until done, for at most the given seconds of real time. A frame longer than the
+    // host's runs only while no request is out: the game times its requests out in game time.
+    public static void RunUntil(Func<bool> done, double seconds = 30, float frame = 1f / 30)
     {
         DateTime end = DateTime.Now.AddSeconds(seconds);
         while (DateTime.Now < end && !done())
         {
-            EngineLoop.RunFrame();
-            Thread.Sleep(5);
+            if (frame > 1f / 30 && HttpUtil.isSucceed) EngineLoop.RunFrame(frame);
+            else
+            {
+                EngineLoop.RunFrame();
+                Thread.Sleep(5);
+            }
         }
         Assert.True(done());
     }

@@ -32,15 +32,16 @@ public class ModelTests
         GameControl.isGameLoaded = true;
     }
 
-    // The managers the model classes call, then the logged-in player.
+    // The logged-in player (as the login leaves it before the main scene), then the managers the
+    // model classes call.
     static void startManagers(Player player)
     {
+        (NetManager.getProxyByName("loginProxy") as LoginProxy).currentPlayer = player;
         new GameObject("heroManager").AddComponent<HeroManager>();
         new GameObject("playerManager").AddComponent<PlayerManager>();
         new GameObject("enemyManager").AddComponent<EnemyManager>();
         new GameObject("battleManager").AddComponent<BattleManager>();
         new GameObject("trophyManager").AddComponent<TrophyManager>();
-        (NetManager.getProxyByName("loginProxy") as LoginProxy).currentPlayer = player;
     }
 
     // A hero loaded at level 5 costs cost * 1.1^5 for one level and the geometric sum for ten;

@@ -66,6 +66,7 @@ public class PluginTests
         PlatformMessageHandle.current.login();
         UCGameSdk.localAccount = "uc-7";
         PlatformMessageHandle.current.login();
+        for (int i = 0; i < 40; i++) EngineLoop.RunFrame();
         GameControl.currentPlatform = pritanex.game.PlatformType.IOS;
         ActionManager.platformSDKLoginEvent = null;
 

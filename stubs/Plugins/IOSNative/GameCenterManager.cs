@@ -1,6 +1,7 @@
 // Stand-in for the iOS native plugin's Game Center API. init signs in the local player named by
 // the environment variables LOCAL_PLAYER_ID and LOCAL_PLAYER_ALIAS (alias defaults to the id),
-// read into localPlayerId/localPlayerAlias; with no id set, authentication fails.
+// read into localPlayerId/localPlayerAlias; with no id set, authentication fails. The result
+// comes a moment later (NativeAnswer).
 using System;
 using UnityEngine;
 
@@ -36,10 +37,13 @@ public static class GameCenterManager
             Player = new GameCenterPlayer { Id = localPlayerId, Alias = string.IsNullOrEmpty(localPlayerAlias) ? localPlayerId : localPlayerAlias };
             result = new ISN_Result(true, null);
         }
-        Debug.Log("GameCenter authentication " + (result.IsSucceeded ? "signed in " + Player.Id : "failed"));
-        if (OnAuthFinished != null)
+        NativeAnswer.later(() =>
         {
-            OnAuthFinished(result);
-        }
+            Debug.Log("GameCenter authentication " + (result.IsSucceeded ? "signed in " + Player.Id : "failed"));
+            if (OnAuthFinished != null)
+            {
+                OnAuthFinished(result);
+            }
+        });
     }
 }

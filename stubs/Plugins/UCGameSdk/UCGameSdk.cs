@@ -1,8 +1,9 @@
 // Stand-in for the UC game SDK's Unity bridge. It answers as the native SDK does: a JSON message
 // {"callbackType":..,"code":..,"data":..} sent to the "platformMessageCallBack" method of the
-// object named "PlatformMessageHandle". Init succeeds; login signs in the local account named by
-// the environment variable LOCAL_UC_ACCOUNT (read into localAccount; its sid is the account), and
-// fails when it is unset; pay always answers failed, unpaid; exit answers -702 (exit confirmed).
+// object named "PlatformMessageHandle", a moment later (NativeAnswer). Init succeeds; login signs
+// in the local account named by the environment variable LOCAL_UC_ACCOUNT (read into localAccount;
+// its sid is the account), and fails when it is unset; pay always answers failed, unpaid; exit
+// answers -702 (exit confirmed).
 using System;
 using UnityEngine;
 
@@ -82,10 +83,13 @@ public static class UCGameSdk
 
     private static void answer(string callbackType, int code, string data)
     {
-        GameObject handle = GameObject.Find("PlatformMessageHandle");
-        if (handle != null)
+        NativeAnswer.later(() =>
         {
-            handle.SendMessage("platformMessageCallBack", "{\"callbackType\":\"" + callbackType + "\",\"code\":" + code + ",\"data\":\"" + data + "\"}");
-        }
+            GameObject handle = GameObject.Find("PlatformMessageHandle");
+            if (handle != null)
+            {
+                handle.SendMessage("platformMessageCallBack", "{\"callbackType\":\"" + callbackType + "\",\"code\":" + code + ",\"data\":\"" + data + "\"}");
+            }
+        });
     }
 }

@@ -48,6 +48,8 @@ namespace UnityEngine
                     IEnumerator r = Call(c, "Start") as IEnumerator;
                     if (r != null && c is MonoBehaviour) StartCoroutine((MonoBehaviour)c, r, null);
                 }
+            // One fixed step per frame, before Update.
+            foreach (Component c in all) if (c.live && c.started) Call(c, "FixedUpdate");
             foreach (Component c in all) if (c.live && c.started) Call(c, "Update");
             RunInvokes();
             tick++;

@@ -26,7 +26,10 @@ namespace UnityEngine.EventSystems
         public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
         {
             var list = handlers<T>(target);
-            foreach (var h in list) functor(h, eventData);
+            // A handler's exception is logged and the event goes on, as the engine does.
+            foreach (var h in list)
+                try { functor(h, eventData); }
+                catch (System.Exception e) { Debug.LogException(e); }
             return list.Count > 0;
         }
 

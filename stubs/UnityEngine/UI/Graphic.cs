@@ -13,7 +13,15 @@ namespace UnityEngine.UI
         readonly List<UIVertex> m_Vbo = new List<UIVertex>();
 
         public virtual Color color { get { return m_Color; } set { m_Color = value; SetVerticesDirty(); } }
-        public virtual Material material { get; set; }
+        Material m_Material;
+        static Material s_DefaultMaterial;
+
+        // Unset or set to null, the graphic uses the shared default UI material, as in Unity.
+        public virtual Material material
+        {
+            get { return m_Material ?? (s_DefaultMaterial ?? (s_DefaultMaterial = new Material(Shader.Find("UI/Default")))); }
+            set { m_Material = value; }
+        }
         public virtual Texture mainTexture { get { return s_WhiteTexture; } }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
         public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }

@@ -10,7 +10,7 @@ namespace UnityEngine.UI
         public class ToggleEvent : UnityEvent<bool> { }
 
         bool m_IsOn;
-        [System.NonSerialized] ToggleGroup m_Group;
+        ToggleGroup m_Group;
 
         public ToggleEvent onValueChanged = new ToggleEvent();
 
@@ -42,6 +42,10 @@ namespace UnityEngine.UI
             }
         }
 
+        // A copy joins its group when enabled; a disabled toggle leaves it.
+        protected virtual void OnEnable() { if (m_Group != null && !m_Group.toggles.Contains(this)) m_Group.toggles.Add(this); }
+        protected virtual void OnDisable() { if (m_Group != null) m_Group.toggles.Remove(this); }
+
         public virtual void OnPointerClick(PointerEventData eventData)
         {
             if (IsActive() && IsInteractable()) isOn = !isOn;
@@ -50,7 +54,7 @@ namespace UnityEngine.UI
 
     public class ToggleGroup : UIBehaviour
     {
-        internal List<Toggle> toggles = new List<Toggle>();
+        [System.NonSerialized] internal List<Toggle> toggles = new List<Toggle>();
 
         public bool allowSwitchOff;
 

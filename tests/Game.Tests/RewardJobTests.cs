@@ -1,0 +1,301 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+// The reward and competition jobs (J30-J40) played on the shared game: the welfare panel's tabs,
+// the active tasks, the rank list, the week battle and the tap battle.
+[Collection("game")]
+public class RewardJobTests
+{
+    readonly GameFixture game;
+
+    public RewardJobTests(GameFixture game)
+    {
+        this.game = game;
+    }
+
+    static T Find<T>() where T : Component
+    {
+        return UnityEngine.Object.FindObjectOfType<T>();
+    }
+
+    static void Click(Component c)
+    {
+        EventSystem.Click(c.gameObject);
+        EngineLoop.RunFrame();
+    }
+
+    static PlayerDataInfo Me { get { return PlayerManager.instance.currentDataInfo; } }
+
+    // Opens the welfare panel on a tab by a click on the tab's toggle.
+    static void Welfare(WelfareType tab)
+    {
+        GameFixture.Do("click welfareBtn");
+        GameFixture.RunUntil(() => Find<WelfareButtonListCell>() != null && Find<WelfareButtonListCell>().type() != WelfareType.WelfareType_none);
+        Frames(2);
+        Click(Find<WelfareUI>().GetComponentsInChildren<WelfareButtonListCell>().First(c => c.type() == tab).btn);
+        Frames(2);
+    }
+
+    static void Frames(int n)
+    {
+        for (int i = 0; i < n; i++)
+            EngineLoop.RunFrame();
+    }
+
+    static void CloseWelfare()
+    {
+        Click(Find<WelfareUI>().closeButton);
+        Assert.False(GameFixture.Shown("welfareUI"));
+    }
+
+    // Diamonds the server learns with the next stage report, as the game sends them.
+    static void GiveDiamonds(int n)
+    {
+        Me.AddDiamond(n);
+        (NetManager.getProxyByName("battleProxy") as BattleProxy).sendBattleStage();
+    }
+
+    [Fact]
+    public void LoginRewardTabPaysTodaysReward()
+    {
+        Welfare(WelfareType.WelfareType_loginReward);
+        GameFixture.RunUntil(() => Find<LoginRewardListCell>() != null);
+        LoginRewardListCell today = Find<LoginRewardUI>().GetComponentsInChildren<LoginRewardListCell>().Single(c => c.btn.interactable);
+        double gold = Me.gold;
+        Click(today.btn);
+        // Day 1 pays an hour of offline gold, at least 1 a second.
+        GameFixture.RunUntil(() => !today.btn.gameObject.activeSelf);
+        Assert.True(Me.gold >= gold + 3600);
+        Assert.False(WelfareHelper.checkLoginReward());
+        CloseWelfare();
+    }
+
+    // Two starts of the program with a player of their own: the second, after a quit, shows the
+    // sign-in box, and closing it shows the offline gold, paid when the popup closes by itself.
+    [Fact]
+    public void ComingBackShowsSignInBoxThenOfflineGold()
+    {
+        string prefs = Path.Combine(Path.GetDirectoryName(game.Prefs), "prefsBack");
+        Host(prefs, "wait 6\nclick enterBtn\nwait 6\ntype nameText Back\nclick sendBtn\nwait 4\nquit\n");
+        string output = Host(prefs, "wait 6\nclick enterBtn\nwait 6\nclick okBtn\nwait 1\nclick closeBtn\nwait 1\nui\nwait 4.5\nui\nquit\n");
+        Assert.Contains("消息类型:MSG_ID_LOGIN_REWARD", output);
+        int popup = output.IndexOf("在您离开的");
+        Assert.True(popup > 0);
+        Assert.Contains("离线铜钱获得", output.Substring(popup));
+        Assert.DoesNotContain("offlineGoldUI", output.Substring(popup));
+    }
+
+    string Host(string prefs, string commands)
+    {
+        ProcessStartInfo host = new ProcessStartInfo("dotnet", "Host.dll --assets " + game.Assets + " --prefs " + prefs)
+        {
+            WorkingDirectory = Path.GetDirectoryName(typeof(Scenes).Assembly.Location),
+            RedirectStandardInput = true, RedirectStandardOutput = true
+        };
+        using (Process p = Process.Start(host))
+        {
+            p.StandardInput.Write(commands);
+            p.StandardInput.Close();
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output;
+        }
+    }
+
+    [Fact]
+    public void DailyTaskPaysItsRewardAndPaidRefreshDrawsNewTasks()
+    {
+        EverydayTaskProxy tasks = NetManager.getProxyByName("everydayTaskProxy") as EverydayTaskProxy;
+        pritanex.game.DailyQuest quest = tasks.datas.First(q => !q.isOver && q.questId != (int)EverydayTaskType.fairyBox);
+        tasks.addProgress((EverydayTaskType)quest.questId, 100);
+        Welfare(WelfareType.WelfareType_everydayTask);
+        GameFixture.RunUntil(() => Find<EverydayTaskCellUI>() != null);
+        double before = Me.gold + Me.diamonds + Me.relics;
+        gameRes.ResDailyQuest res = GameConfig.getModel<gameRes.ResDailyQuest>(quest.questId);
+        Click(Find<EverydayTaskUI>().GetComponentsInChildren<EverydayTaskCellUI>().Single(c => c.desText.text == res.desc.Replace("[###]", res.count.ToString())).getRewardBtn);
+        GameFixture.RunUntil(() => quest.isOver);
+        Assert.True(Me.gold + Me.diamonds + Me.relics > before);
+
+        // Within a day of the last draw a refresh costs 100 diamonds.
+        GiveDiamonds(100);
+        int diamonds = (int)Me.diamonds;
+        var old = tasks.datas;
+        Click(Find<EverydayTaskUI>().refreshBtn);
+        GameFixture.RunUntil(() => tasks.datas != old);
+        Assert.Equal(diamonds - 100, (int)Me.diamonds);
+        CloseWelfare();
+    }
+
+    [Fact]
+    public void ActiveTasksShowTodaysTasksAndPayTheBaseReward()
+    {
+        GiveDiamonds(0);
+        GameFixture.Do("click activeTaskBtn");
+        ActiveTaskUI panel = Find<ActiveTaskUI>();
+        Assert.Equal(3, panel.baseTask.GetComponentsInChildren<ActiveTaskInfoUI>().Count(t => t.taskText.text.Length > 0));
+        Assert.False(panel.baseTask.getRewardBtn.interactable);
+
+        // Nothing in the game counts these tasks, so they are completed here as the game would.
+        foreach (ActiveDataInfo task in ActiveManager.instance.getActiveDataInfoByType(1))
+            ActiveManager.instance.addProgress(task.type, task.maxNum, task.useSkillId == 0 ? -1 : task.useSkillId);
+        GameFixture.Do("click welfareBtn");
+        CloseWelfare();
+        GameFixture.Do("click activeTaskBtn");
+        int diamonds = (int)Me.diamonds;
+        GameFixture.Do("click baseRewardBtn");
+        GameFixture.RunUntil(() => (int)Me.diamonds == diamonds + ActiveManager.instance.currentActiveTaskInfo.diamond);
+        Assert.True(GameFixture.Shown("BaseRewardUI"));
+        Assert.False(GameFixture.Shown("activeUI"));
+        Click(Find<BaseRewardUI>().closeBtn);
+    }
+
+    [Fact]
+    public void TrophyClaimPaysItsDiamonds()
+    {
+        GiveDiamonds(0);
+        TrophyDataInfo trophy = TrophyManager.instance.GetTrophyDataInfo(TrophyType.CollectGold);
+        Me.AddGold(trophy.goals[trophy.goalsCompleted]);
+        Welfare(WelfareType.WelfareType_trophy);
+        TrophyListCell cell = null;
+        GameFixture.RunUntil(() => (cell = Find<TrophyUI>().GetComponentsInChildren<TrophyListCell>().FirstOrDefault(c => c.nameText.text == trophy.getName())) != null);
+        int diamonds = (int)Me.diamonds, reward = trophy.rewards[trophy.goalsCollected];
+        Click(cell.btn);
+        GameFixture.RunUntil(() => (int)Me.diamonds == diamonds + reward);
+        Assert.False(trophy.newTrophy);
+        CloseWelfare();
+    }
+
+    [Fact]
+    public void FirstLuckBoxOpensFreeAndTheNextAsksForDiamonds()
+    {
+        Welfare(WelfareType.WelfareType_luckBox);
+        GameFixture.RunUntil(() => Find<LuckBoxUI>() != null);
+        LuckBoxUI board = Find<LuckBoxUI>();
+        LuckBoxProxy boxes = NetManager.getProxyByName("LuckBoxProxy") as LuckBoxProxy;
+        Assert.Equal(0, boxes.openCount);
+        Click(board.cells[4]);
+        GameFixture.RunUntil(() => boxes.openCount == 1);
+        Assert.Equal(4, boxes.boxList[0].showIndex);
+        Assert.True(board.cells[4].openImage.gameObject.activeSelf);
+
+        // The second box costs 20: the price is asked first, then the player without them goes to the shop.
+        Me.modifyDiamond(0);
+        GiveDiamonds(0);
+        Click(board.cells[5]);
+        Assert.Contains(">20<", Find<MessageBoxUI>().showText.text);
+        Click(Find<MessageBoxUI>().btn);
+        Assert.True(GameFixture.Shown("PayBoxUI"));
+        Assert.Equal(1, boxes.openCount);
+        Click(Find<PayBoxUI>().closeBtn);
+        Assert.False(GameFixture.Shown("messageBox"));
+        CloseWelfare();
+    }
+
+    [Fact]
+    public void RebateTiersStayClosedWithoutPaymentAndPayButtonOpensTheMall()
+    {
+        // The tab shows the payment total the panel asks for when it opens.
+        bool told = false;
+        Action<pritanex.game.SCShowTotalPayment> tell = sc => told = true;
+        ActionManager.showTotalPayment += tell;
+        GameFixture.Do("click welfareBtn");
+        GameFixture.RunUntil(() => told);
+        ActionManager.showTotalPayment -= tell;
+        Welfare(WelfareType.WelfareType_totalPayReward);
+        PayBagUI bag = Find<PayBagUI>();
+        Assert.Equal("0元", bag.currentRMBText.text);
+        Assert.All(bag.bagInfoList, tier => Assert.False(tier.getBtn.interactable));
+        Click(bag.payBtn);
+        GameFixture.RunUntil(() => GameFixture.Shown("mallUI"));
+        Frames(2);
+        Assert.False(GameFixture.Shown("welfareUI"));
+        Click(Find<MallUI>().closeBtn);
+    }
+
+    [Fact]
+    public void MonthCardBuyIsNotPaid()
+    {
+        GameFixture.Do("click monthCardBtn");
+        GameFixture.RunUntil(() => Find<MonthCardUI>() != null && Find<MonthCardUI>().diamondStatsText.text != "");
+        Assert.Equal("未解锁", Find<MonthCardUI>().diamondStatsText.text);
+        int diamonds = (int)Me.diamonds;
+        GameFixture.Do("click monthCardBuyBtn");
+        for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
+        Assert.False(GameFixture.Shown("welfareUI"));
+        Assert.False(ShopManager.isPayMonthCard());
+        Assert.Equal(diamonds, (int)Me.diamonds);
+    }
+
+    [Fact]
+    public void RankRewardOnceADayAndAnotherPlayersArtifacts()
+    {
+        // The rank tab is listed from stage 8 on.
+        int stage = BattleManager.instance.maxStage;
+        BattleManager.instance.maxStage = 8;
+        Welfare(WelfareType.WelfareType_rank);
+        BattleManager.instance.maxStage = stage;
+        GameFixture.RunUntil(() => Find<RankUI>() != null && Find<RankCellUI>() != null);
+        RankUI rank = Find<RankUI>();
+        int diamonds = (int)Me.diamonds;
+        Click(rank.getRewardTodayBtn);
+        GameFixture.RunUntil(() => Me.diamonds > diamonds);
+        Assert.True(GameFixture.Shown("rewardUI"));
+        Assert.False(rank.getRewardTodayBtn.interactable);
+        Click(Find<RewardUI>().closeBtn);
+
+        Click(Find<RankCellUI>().checkBtn);
+        Assert.EndsWith("的资料", Find<ArtifactRemoteUI>().tileText.text);
+        Click(Find<ArtifactRemoteUI>().closeBtn);
+        CloseWelfare();
+    }
+
+    // The server serves the week battle with --battles; joining is open Monday to Saturday.
+    [Fact]
+    public void WeekBattleJoinIsARebirthIntoTheRanking()
+    {
+        if (DateTime.Now.DayOfWeek == DayOfWeek.Sunday) return;
+        GameFixture.Login().currentPlayer.newGameCount = Math.Max(1, GameFixture.Login().currentPlayer.newGameCount);
+        GameFixture.RunUntil(() => GameFixture.Shown("weekBattleBtn"));
+        GameFixture.Do("click weekBattleBtn");
+        GameFixture.Do("click joinBtn");
+        GameFixture.Do("click startBtn");
+        int games = GameFixture.Login().currentPlayer.newGameCount;
+        GameFixture.Do("click okBtn");
+        GameFixture.RunUntil(() => GameFixture.Login().currentPlayer.newGameCount == games + 1);
+        Assert.Equal(1, (int)BattleManager.instance.currentStage);
+        GameFixture.Do("click weekBattleBtn");
+        GameFixture.RunUntil(() => Find<WeekBattleRankUI>() != null && Find<WeekBattleRankCellUI>() != null);
+        Assert.Contains("Hero", Find<WeekBattleRankCellUI>().nameText.text);
+        Click(Find<WeekBattleRankUI>().closeBtn);
+    }
+
+    // The server serves the daily tap battle with --battles.
+    [Fact]
+    public void TapBattlePaysByTheDrumsHit()
+    {
+        GiveDiamonds(0);
+        int diamonds = (int)Me.diamonds;
+        GameFixture.RunUntil(() => GameFixture.Shown("tapBattleBtn"));
+        GameFixture.Do("click tapBattleBtn");
+        GameFixture.Do("click joinBattleBtn");
+        GameFixture.RunUntil(() => TapBattleManager.instance.startBattling);
+        for (int i = 0; i < 2000 && TapBattleManager.instance.time > 0; i++)
+        {
+            GameFixture.Do("click goldDrum");
+            GameFixture.Do("click cirtDrum");
+        }
+        int score = TapBattleManager.instance.currentQteScore;
+        GameFixture.RunUntil(() => Find<TapBattleGetRewardUI>() != null);
+        Assert.True(score > 100);
+        GameFixture.RunUntil(() => (int)Me.diamonds == diamonds + GameConfig.getTapBattleReward(score).diamond);
+        GameFixture.Do("click getRewardBtn");
+        Assert.False(TapBattleManager.instance.startBattling);
+        Assert.False(GameFixture.Shown("tapBattleGetRewardUI"));
+        GameFixture.RunUntil(() => !GameFixture.Shown("tapBattleBtn"));
+    }
+}
