@@ -21,6 +21,7 @@ public class AccountJobTests
     public AccountJobTests(GameFixture game)
     {
         this.game = game;
+        GameFixture.Settle();
     }
 
     static T Find<T>() where T : Component
@@ -60,6 +61,8 @@ public class AccountJobTests
 
     void CloseAll()
     {
+        // Not during a map change: its panel holds anger paused until the change ends.
+        GameFixture.RunUntil(() => !GameFixture.Shown("changeMapUI"));
         UIManager.removeAll();
         EngineLoop.RunFrame();
     }

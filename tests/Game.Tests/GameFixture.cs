@@ -45,12 +45,15 @@ public class GameFixture
         return NetManager.getProxyByName("loginProxy") as LoginProxy;
     }
 
-    // Runs frames until done, for at most the given seconds of real time. A frame longer than the
-    // host's runs only while no request is out: the game times its requests out in game time.
+    // Runs frames until done and every request to the server answered, for at most the given
+    // seconds of real time; done is not asked again once it held (it may tap or click). A frame
+    // longer than the host's runs only while no request is out: the game times its requests out in
+    // game time.
     public static void RunUntil(Func<bool> done, double seconds = 30, float frame = 1f / 30)
     {
         DateTime end = DateTime.Now.AddSeconds(seconds);
-        while (DateTime.Now < end && !done())
+        bool finished;
+        while (!(finished = HttpUtil.isSucceed && done()) && DateTime.Now < end)
         {
             if (frame > 1f / 30 && HttpUtil.isSucceed) EngineLoop.RunFrame(frame);
             else
@@ -59,7 +62,14 @@ public class GameFixture
                 Thread.Sleep(5);
             }
         }
-        Assert.True(done());
+        Assert.True(finished || done());
+    }
+
+    // Lets the game finish its exchanges with the server (the replies set diamonds and relics;
+    // level-ups go out a second after the last one), so a test starts from totals both agree on.
+    public static void Settle()
+    {
+        RunUntil(() => BattleManager.instance == null || !BattleManager.instance.IsInvoking("sendLevelUp"));
     }
 
     public static bool Shown(string name)

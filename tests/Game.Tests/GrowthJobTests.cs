@@ -13,6 +13,7 @@ public class GrowthJobTests
     public GrowthJobTests(GameFixture game)
     {
         this.game = game;
+        GameFixture.Settle();
     }
 
     static PlayerDataInfo Player { get { return PlayerManager.instance.currentDataInfo; } }
@@ -183,6 +184,7 @@ public class GrowthJobTests
         foreach (ShopListCell cell in Scenes.FindActive("mainUI").GetComponentsInChildren<ShopListCell>())
             if (cell.nameText.text == "战鼓") Click(cell.lvUpBtn);
         Assert.True(GameFixture.Shown("warDrumUI"));
+        GameFixture.RunUntil(() => BattleManager.instance.currentEnemy != null);
         EnemyDataInfo enemy = BattleManager.instance.currentEnemy;
         double life = enemy.currentHP, gold = Player.gold;
         GameFixture.Do("click goldDrum");

@@ -30,6 +30,7 @@ public class ModelTests
         (NetManager.getProxyByName("everydayTaskProxy") as EverydayTaskProxy).datas = new List<DailyQuest>();
         StatisticsManager.init();
         GameControl.isGameLoaded = true;
+        Global.goldSyncServer = 0; // no gold of an earlier game waits for the server
     }
 
     // The logged-in player (as the login leaves it before the main scene), then the managers the

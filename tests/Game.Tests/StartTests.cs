@@ -19,6 +19,7 @@ public class StartTests
     {
         Assert.Equal(1, game.NewPlayerId);
         Assert.True(GameFixture.Login().currentPlayer.playerId >= 2);
+        GameFixture.RunUntil(() => BattleManager.instance.currentEnemy != null);
         EnemyDataInfo enemy = BattleManager.instance.currentEnemy;
         double life = enemy.currentHP;
         GameFixture.Do("tap");
