@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -269,7 +270,7 @@ public class AccountJobTests
         probe.Stop();
         new Thread(() => GameServer.Program.Main(new[] { "--port", port, "--state", Path.Combine(dir, "players.bin"), "--res", Path.Combine(dir, "res") })) { IsBackground = true }.Start();
         File.WriteAllText(Path.Combine(dir, "config"), File.ReadAllText(Path.Combine(game.Assets, "StreamingAssets/config.bytes")).Replace(new Uri(PathConst.SERVER_PATH).Port.ToString(), port));
-        GameFixture.RunUntil(() => { try { new TcpClient("127.0.0.1", int.Parse(port)).Dispose(); return true; } catch (SocketException) { return false; } });
+        GameFixture.RunUntil(() => IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(e => e.Port == int.Parse(port)));
 
         string[] shown = Host(Assets(dir, Path.Combine(dir, "config")), dir + "/prefs", "WindowsEditor", "", "wait 4\nui\nclick okBtn\nwait 1\nui\nquit\n").Split("[loadingUI");
         Assert.Contains("titleText: New stages", shown[1]);

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
@@ -28,6 +30,10 @@ public class GameFixture
         File.WriteAllText(Path.Combine(Assets, "StreamingAssets/config.bytes"), "{\"serverPath\":\"http://127.0.0.1:" + port + "/game.lc\",\"resPath\":\"http://127.0.0.1:" + port + "/\",\"isShowAdmob\":\"false\",\"isShowChannel\":\"false\",\"isUseAnySdk\":\"false\"}");
         new Thread(() => GameServer.Program.Main(new[] { "--port", port.ToString(), "--state", Path.Combine(dir, "players.bin"),
             "--res", Path.Combine(TestPaths.Repo, "stubs/GameServer/res"), "--data", Path.Combine(TestPaths.Repo, "Assets/Resources/data/pb.bytes"), "--battles" })) { IsBackground = true }.Start();
+        // The game's first request goes out at once: it starts when the server listens (seen, not
+        // connected to: a connection while the listener starts can break it).
+        for (int i = 0; i < 3000 && !IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(e => e.Port == port); i++)
+            Thread.Sleep(10);
 
         EngineLoop.Reset();
         global::Program.Start(Assets, Prefs);
