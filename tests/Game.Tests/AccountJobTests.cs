@@ -178,24 +178,6 @@ public class AccountJobTests
         GameFixture.RunUntil(() => { GameFixture.Do("tap"); return enemy.currentHP < life; });
     }
 
-    // The host program started as a player starts it, with its own Assets and PlayerPrefs folders.
-    static string Host(string assets, string prefs, string platform, string player, string commands)
-    {
-        ProcessStartInfo host = new ProcessStartInfo("dotnet", "Host.dll --platform " + platform + " --assets " + assets + " --prefs " + prefs)
-        {
-            WorkingDirectory = Path.GetDirectoryName(typeof(Scenes).Assembly.Location),
-            RedirectStandardInput = true, RedirectStandardOutput = true
-        };
-        host.Environment["LOCAL_PLAYER_ID"] = player;
-        using (Process p = Process.Start(host))
-        {
-            p.StandardInput.Write(commands);
-            p.StandardInput.Close();
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return output;
-        }
-    }
 
     static string Assets(string dir, string config)
     {
@@ -219,9 +201,9 @@ public class AccountJobTests
         string assets = Assets(dir, Path.Combine(game.Assets, "StreamingAssets/config.bytes"));
         string player = "gc" + Guid.NewGuid().ToString("N");
         iPhone = new[] {
-            Host(assets, dir + "/a", "IPhonePlayer", player, "wait 4\nclick enterBtn\nwait 4\ntype nameText Sun\nclick sendBtn\nwait 4\n"
+            GameFixture.Host(assets, dir + "/a", "IPhonePlayer", player, "wait 4\nclick enterBtn\nwait 4\ntype nameText Sun\nclick sendBtn\nwait 4\n"
                 + "click monthCardBtn\nwait 1\nclick monthCardBuyBtn\nwait 1\nui\nquit\n"),
-            Host(assets, dir + "/b", "IPhonePlayer", player, "wait 4\nclick enterBtn\nwait 6\nui\nquit\n") };
+            GameFixture.Host(assets, dir + "/b", "IPhonePlayer", player, "wait 4\nclick enterBtn\nwait 6\nui\nquit\n") };
         return iPhone;
     }
 
@@ -272,7 +254,7 @@ public class AccountJobTests
         File.WriteAllText(Path.Combine(dir, "config"), File.ReadAllText(Path.Combine(game.Assets, "StreamingAssets/config.bytes")).Replace(new Uri(PathConst.SERVER_PATH).Port.ToString(), port));
         GameFixture.RunUntil(() => IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(e => e.Port == int.Parse(port)));
 
-        string[] shown = Host(Assets(dir, Path.Combine(dir, "config")), dir + "/prefs", "WindowsEditor", "", "wait 4\nui\nclick okBtn\nwait 1\nui\nquit\n").Split("[loadingUI");
+        string[] shown = GameFixture.Host(Assets(dir, Path.Combine(dir, "config")), dir + "/prefs", "WindowsEditor", "", "wait 4\nui\nclick okBtn\nwait 1\nui\nquit\n").Split("[loadingUI");
         Assert.Contains("titleText: New stages", shown[1]);
         Assert.Contains("contextText: Open today", shown[1]);
         Assert.DoesNotContain("enterBtn", shown[1]);

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System;
 using System.IO;
 using System.Linq;
@@ -76,6 +77,25 @@ public class GameFixture
     public static void Settle()
     {
         RunUntil(() => BattleManager.instance == null || !BattleManager.instance.IsInvoking("sendLevelUp"));
+    }
+
+    // The host program started as a player starts it, with its own Assets and PlayerPrefs folders.
+    public static string Host(string assets, string prefs, string platform, string player, string commands)
+    {
+        ProcessStartInfo host = new ProcessStartInfo("dotnet", "Host.dll --platform " + platform + " --assets " + assets + " --prefs " + prefs)
+        {
+            WorkingDirectory = Path.GetDirectoryName(typeof(Scenes).Assembly.Location),
+            RedirectStandardInput = true, RedirectStandardOutput = true
+        };
+        host.Environment["LOCAL_PLAYER_ID"] = player;
+        using (Process p = Process.Start(host))
+        {
+            p.StandardInput.Write(commands);
+            p.StandardInput.Close();
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output;
+        }
     }
 
     public static bool Shown(string name)

@@ -92,19 +92,7 @@ public class RewardJobTests
 
     string Host(string prefs, string commands)
     {
-        ProcessStartInfo host = new ProcessStartInfo("dotnet", "Host.dll --assets " + game.Assets + " --prefs " + prefs)
-        {
-            WorkingDirectory = Path.GetDirectoryName(typeof(Scenes).Assembly.Location),
-            RedirectStandardInput = true, RedirectStandardOutput = true
-        };
-        using (Process p = Process.Start(host))
-        {
-            p.StandardInput.Write(commands);
-            p.StandardInput.Close();
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return output;
-        }
+        return GameFixture.Host(game.Assets, prefs, "WindowsEditor", "", commands);
     }
 
     [Fact]

@@ -26,20 +26,9 @@ public class StartTests
         GameFixture.RunUntil(() => enemy.currentHP < life);
 
         // A second start of the program logs the same player in, with no create-player panel.
-        ProcessStartInfo host = new ProcessStartInfo("dotnet", "Host.dll --assets " + game.Assets + " --prefs " + game.Prefs)
-        {
-            WorkingDirectory = Path.GetDirectoryName(typeof(Scenes).Assembly.Location),
-            RedirectStandardInput = true, RedirectStandardOutput = true
-        };
-        using (Process p = Process.Start(host))
-        {
-            p.StandardInput.Write("wait 8\nclick enterBtn\nwait 8\nui\nquit\n");
-            p.StandardInput.Close();
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            Assert.Matches("name:Hero\\s+id:[2-9]", output);
-            Assert.DoesNotContain("sendBtn", output);
-            Assert.Contains("mainUI", output);
-        }
+        string output = GameFixture.Host(game.Assets, game.Prefs, "WindowsEditor", "", "wait 8\nclick enterBtn\nwait 8\nui\nquit\n");
+        Assert.Matches("name:Hero\\s+id:[2-9]", output);
+        Assert.DoesNotContain("sendBtn", output);
+        Assert.Contains("mainUI", output);
     }
 }
