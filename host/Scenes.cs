@@ -64,16 +64,19 @@ public static class Scenes
         map.roadLayer = Part<SpriteRenderer>(map, "road");
         Make<TouchManager>("touchManager");
         Make<PlayerTapManager>("playerTabManager");
+        // Start runs in this order: each manager listens before the Start that raises its event
+        // (PlayerManager's artifact refresh loads the saved skills, HeroManager's the skill timers
+        // and the hero DPS trophy).
+        Make<SkillManager>("skillManager");
         Make<PlayerManager>("playerManager");
+        Make<TrophyManager>("trophyManager");
         Make<HeroManager>("heroManager");
         Make<EnemyManager>("enemyManager");
-        Make<SkillManager>("skillManager");
         Make<PowerUpManager>("powerUpManager");
         Make<BattleManager>("battleManager");
         Make<TapBattleManager>("tapBattleManager");
         Make<NewPlayerHelpManager>("newPlayerHelpManager");
         Make<AngerManager>("angerManager");
-        Make<TrophyManager>("trophyManager");
         FairyManager fairies = Make<FairyManager>("fairyManager");
         fairies.fairyPrefab = ResLoader.loadGameRes(PathConst.FAIRY_PREFAB_PATH) as GameObject;
         Make<ActiveManager>("activeManager");

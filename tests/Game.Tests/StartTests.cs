@@ -31,4 +31,17 @@ public class StartTests
         Assert.DoesNotContain("sendBtn", output);
         Assert.Contains("mainUI", output);
     }
+
+    [Fact]
+    public void SavedSkillLevelComesBackAtTheNextStart()
+    {
+        // 灭天一棒 one level up, saved on the server as its row's button saves it.
+        ActiveSkillDataInfo skill = (ActiveSkillDataInfo)SkillManager.instance.allSkillInfo[903];
+        skill.UpgradeSkill();
+        BattleManager.instance.addLevelUpToList(pritanex.game.ModelType.SKILL, 903, (int)skill.skillLevel);
+        GameFixture.Settle();
+
+        string output = GameFixture.Host(game.Assets, game.Prefs, "WindowsEditor", "", "wait 8\nclick enterBtn\nwait 8\nclick playerBtn\nui\nquit\n");
+        Assert.Matches("nameText: 灭天一棒\\s+lvText: " + (int)skill.skillLevel + "\\s", output);
+    }
 }
