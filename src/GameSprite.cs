@@ -38,11 +38,12 @@ public class GameSprite : LWFObject
     }
 
     /// <summary>
-    /// The motion already playing is not restarted; see playSameMotion.
+    /// The motion already playing is not restarted; see playSameMotion. Before loadData there is
+    /// no movie, and nothing plays.
     /// </summary>
     public void play(string motion, PlayWrapMode wrapMode)
     {
-        if (_currentMotionType == motion && _currentMovie == rootMovie)
+        if (rootMovie == null || _currentMotionType == motion && _currentMovie == rootMovie)
         {
             return;
         }
