@@ -47,9 +47,26 @@ namespace GameServer
 			Handler handler = new Handler(state, config);
 			handler.battles = battles;
 
-			HttpListener listener = new HttpListener();
-			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-			listener.Start();
+			// A connection that comes while the listener starts (a port probe) can fail the first
+			// accept inside Start and leave the port held by that attempt's socket until it is
+			// collected; the start is then tried again.
+			HttpListener listener = null;
+			for (int tries = 1; listener == null; tries++)
+			{
+				listener = new HttpListener();
+				listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+				try
+				{
+					listener.Start();
+				}
+				catch (Exception e) when (tries < 10)
+				{
+					Console.WriteLine("start failed, trying again: " + e.Message);
+					listener = null;
+					GC.Collect();
+					GC.WaitForPendingFinalizers();
+				}
+			}
 			Console.WriteLine("game server on 127.0.0.1:" + port + ", state " + Path.GetFullPath(state) + ", res " + Path.GetFullPath(res));
 			while (true)
 			{
