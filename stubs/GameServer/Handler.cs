@@ -22,6 +22,8 @@ namespace GameServer
 		readonly List<int> heroIds;
 		/// <summary>When set, the week battle and the daily tap battle are served; otherwise both stay CLOSE.</summary>
 		public bool battles;
+		/// <summary>The operator's marquee notices (data/notices.json), sent with each login or create.</summary>
+		public SCGameNotice notices;
 		int now;
 
 		public Handler(string statePath, GameResource data)
@@ -79,6 +81,9 @@ namespace GameServer
 				if (s != null && store.players.Contains(s))
 				{
 					battleStatus(mb, s);
+					// Once a session: the client adds the notices it gets to those it already shows.
+					if (req.messageType == MessageType.MSG_ID_LOGIN || req.messageType == MessageType.MSG_ID_CREATE_PLAYER)
+						mb.scGameNotice = notices;
 					kept = true;
 				}
 				if (kept)

@@ -1,8 +1,10 @@
 // Stands in for the game's server: an HTTP listener on 127.0.0.1 for the game messages and the resource files.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
+using System.Text.Json;
 using ProtoBuf;
 using pritanex.game;
 
@@ -46,6 +48,12 @@ namespace GameServer
 					config = Serializer.Deserialize<gameRes.GameResource>(fs);
 			Handler handler = new Handler(state, config);
 			handler.battles = battles;
+			string notices = Path.Combine(root, "stubs/GameServer/data/notices.json");
+			if (File.Exists(notices))
+			{
+				handler.notices = new SCGameNotice();
+				handler.notices.gammeNotices.AddRange(JsonSerializer.Deserialize<List<GameNotice>>(File.ReadAllText(notices)));
+			}
 
 			// A connection that comes while the listener starts (a port probe) can fail the first
 			// accept inside Start and leave the port held by that attempt's socket until it is
