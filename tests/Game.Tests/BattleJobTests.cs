@@ -123,6 +123,33 @@ public class BattleJobTests
     }
 
     [Fact]
+    public void ABossThatTimedOutComesBackOnlyWithTheButtonLeftOfTheHPBar()
+    {
+        BattleManager battle = BattleManager.instance;
+        int stage = battle.currentStage, max = battle.maxStage;
+        // The boss's time runs from the third stage on.
+        battle.maxStage = Math.Max(max, 3);
+        Strong(battle.GetStageBaseHP(stage) * 20);
+        battle.SetStageProgress(stage, stage, battle.GetNumOfEnemiesInWave(), true);
+        GameFixture.Do("tap");
+        GameFixture.RunUntil(() => battle.IsBossOn());
+        // Out of the heroes' reach till its time runs out.
+        battle.currentEnemy.SetEnemiesInvincible(true);
+        GameFixture.RunUntil(() => !battle.IsBossOn() && GameFixture.Shown("bossBtn"), 60, 1);
+        UIManager.removeUI("ui/messageBox/messageBox");
+        GameFixture.Do("tap");
+        GameFixture.RunUntil(() => battle.currentEnemy != null);
+        Assert.False(battle.currentEnemy.IsBoss);
+        GameFixture.Do("click bossBtn");
+        Assert.True(battle.currentEnemy.IsBoss);
+        for (int i = 0; i < 100 && battle.currentStage == stage; i++) GameFixture.Do("tap");
+        Assert.Equal(stage + 1, (int)battle.currentStage);
+        Assert.False(GameFixture.Shown("bossBtn"));
+        battle.maxStage = max;
+        GameFixture.RunUntil(() => Server().currentStage == stage + 1);
+    }
+
+    [Fact]
     public void ABossKnocksOutAHeroWhoIsRevivedForHalfTheDiamonds()
     {
         BattleManager battle = BattleManager.instance;
