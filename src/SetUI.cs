@@ -21,11 +21,8 @@ public class SetUI : UIView {
 
 	public RectTransform videoUI;
 
-	/// <summary>
-	/// This name is not a Unity message, so Unity never calls it and qqText visibility is set only
-	/// by Start.
-	/// </summary>
-	void Awkae() {
+	protected override void Awake() {
+		base.Awake();
 		bool b = ShopManager.isShowByBundleVersion();
 		if (b) {
 			qqText.gameObject.SetActive(true);

@@ -79,6 +79,38 @@ public class AccountJobTests
     }
 
     [Fact]
+    public void SettingsSaveTheMusicVolumeAndOfferTheMallForTheAdSwitch()
+    {
+        GameFixture.Do("click setBtn");
+        SetUI set = Find<SetUI>();
+        Assert.Equal(GameControl.playerServerId.ToString(), set.playerIdText.text);
+        float volume = set.musicBar.value;
+        set.musicBar.value = 0.5f;
+        Assert.Equal(0.5f, PlayerPrefs.GetFloat(GameSetManager.SaveKey.soundVolume.ToString()));
+        set.musicBar.value = volume;
+        GameFixture.Do("click adBtn");
+        Assert.Equal("充值任意金额即可关闭祥云视频", Find<MessageBoxUI1>().showText.text);
+        Click(Find<MessageBoxUI1>().btn);
+        GameFixture.RunUntil(() => GameFixture.Shown("mallUI"));
+        Click(Find<MallUI>().closeBtn);
+        Assert.False(GameFixture.Shown("setUI") || GameFixture.Shown("messageBox1"));
+    }
+
+    [Fact]
+    public void AutoFightUnpaidLeadsToTheMallAndToTheMonthCardTab()
+    {
+        GameFixture.Do("click autoFightBtn");
+        Click(Find<AutoFightUI>().leftBtn);
+        GameFixture.RunUntil(() => GameFixture.Shown("mallUI"));
+        Click(Find<MallUI>().closeBtn);
+        GameFixture.Do("click autoFightBtn");
+        Click(Find<AutoFightUI>().rightBtn);
+        Assert.NotNull(Find<MonthCardUI>());
+        Assert.False(PlayerManager.instance.getIsAutoFight() || GameFixture.Shown("autoFightUI"));
+        Click(Find<WelfareUI>().closeButton);
+    }
+
+    [Fact]
     public void WeaponSummonCostsDiamondsFiveTimesADay()
     {
         GiveDiamonds(400);
