@@ -161,6 +161,9 @@ namespace GameServer
 			case MessageType.MSG_ID_LEVEL_UP:
 				foreach (LevelUp l in req.csLevelUp.levelUps)
 				{
+					// A hero, skill or artifact id the game data doesn't have is refused.
+					if (!known(l))
+						continue;
 					if (l.modelType == ModelType.PLAYER)
 						p.level = l.level;
 					else if (l.modelType == ModelType.HERO)
@@ -555,6 +558,15 @@ namespace GameServer
 			p.gold = 0;
 			foreach (HeroLevel h in p.heroLevels)
 				h.level = h.respawnTime = 0;
+		}
+
+		bool known(LevelUp l)
+		{
+			if (l.modelType == ModelType.HERO)
+				return heroIds.Contains(l.id);
+			if (l.modelType == ModelType.SKILL)
+				return data.activeSkillsInfo.Exists(x => x.skillId == l.id) || data.passiveSkillInfo.Exists(x => x.skillId == l.id);
+			return l.modelType == ModelType.PLAYER || data.artifactsInfo.Exists(x => x.id == l.id);
 		}
 
 		static HeroLevel hero(Player p, int id)

@@ -45,25 +45,31 @@ public class ServerTests
 	}
 
 	[Fact]
-	public void ProgressSurvivesRestart()
+	public void ProgressSurvivesRestartButNoLevelForAnIdTheDataLacks()
 	{
-		string key = create(new Handler(state, null)).sessionKey;
-		Handler h = new Handler(state, null);
+		gameRes.GameResource data = new gameRes.GameResource();
+		data.heroInfos.Add(new gameRes.HeroInfo { id = 1001 });
+		string key = create(new Handler(state, data)).sessionKey;
+		Handler h = new Handler(state, data);
 		send(h, MessageType.MSG_ID_PassStage, key, m => { m.csPassStage = new CSPassStage(); m.csPassStage.stage = 7; m.csPassStage.killedHeroId = -1; m.csPassStage.diamond = 30; });
 		send(h, MessageType.MSG_ID_LEVEL_UP, key, m =>
 		{
 			m.csLevelUp = new CSLevelUp();
-			LevelUp l = new LevelUp();
-			l.modelType = ModelType.HERO;
-			l.id = 3;
-			l.level = 5;
-			m.csLevelUp.levelUps.Add(l);
+			foreach (int id in new[] { 1001, 0 })
+			{
+				LevelUp l = new LevelUp();
+				l.modelType = ModelType.HERO;
+				l.id = id;
+				l.level = 5;
+				m.csLevelUp.levelUps.Add(l);
+			}
 			m.csLevelUp.diamond = 20;
 		});
-		Player p = send(new Handler(state, null), MessageType.MSG_ID_LOGIN, key, m => m.csLogin = new CSLogin()).scLogin.player;
+		Player p = send(new Handler(state, data), MessageType.MSG_ID_LOGIN, key, m => m.csLogin = new CSLogin()).scLogin.player;
 		Assert.Equal(7, p.maxStage);
 		Assert.Equal(20, p.diamond);
-		Assert.Equal(5, p.heroLevels.Find(x => x.heroId == 3).level);
+		Assert.Equal(5, p.heroLevels.Find(x => x.heroId == 1001).level);
+		Assert.DoesNotContain(p.heroLevels, x => x.heroId == 0);
 	}
 
 	[Fact]
