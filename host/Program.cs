@@ -1,14 +1,21 @@
 // The host: does the Unity engine's part for the game on the engine stand-in. It builds the two
 // scenes' root objects, loads loadingScene and runs 30 frames a second, reading typed commands:
-//   tap            a touch on the battle area
-//   click NAME     a click on the active object of that name
-//   type NAME TEXT types TEXT into the active input field of that name
-//   ui             prints the open panels and their visible texts
-//   wait SECONDS   lets the game run that long before the next command
-//   quit           quits the game
+//   tap                a touch on the battle area
+//   tap ADDRESS        a touch at the place of that object (a QTE button, a fairy)
+//   click ADDRESS      a click on that active object
+//   type ADDRESS TEXT  types TEXT into that active input field
+//   ui                 prints the open panels, their visible texts, the address of each button and
+//                      toggle with its row's texts, and what answers a touch at its place
+//   wait SECONDS       lets the game run that long before the next command
+//   background SECONDS the app leaves for the background that long, then comes back
+//   back               presses the Back key for one frame
+//   quit               quits the game
+// An address is the name of an active object no other active object has, or what `ui` prints
+// (item3/lvUpBtn, cell#2/btn).
 // Options: --platform IPhonePlayer|Android (default desktop), --assets DIR, --prefs DIR.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using UnityEngine;
@@ -62,22 +69,23 @@ public static class Program
         switch (parts[0])
         {
             case "tap":
-                Input.PressMouse(new Vector3(Screen.width / 2f, Screen.height * 0.6f, 0));
+                GameObject touched = parts.Length > 1 ? Target(parts[1]) : null;
+                if (parts.Length > 1 && touched == null) break;
+                Input.PressMouse(touched != null ? Scenes.ScreenPoint(touched) : new Vector3(Screen.width / 2f, Screen.height * 0.6f, 0));
                 EngineLoop.RunFrame(Frame);
                 Input.ReleaseMouse();
                 EngineLoop.RunFrame(Frame);
                 break;
             case "click":
-                GameObject target = Scenes.FindActive(parts.Length > 1 ? parts[1] : "");
-                if (target == null) Console.WriteLine("no active object named " + (parts.Length > 1 ? parts[1] : ""));
-                else { EventSystem.Click(target); EngineLoop.RunFrame(Frame); }
+                GameObject target = Target(parts.Length > 1 ? parts[1] : "");
+                if (target != null) { EventSystem.Click(target); EngineLoop.RunFrame(Frame); }
                 break;
             case "type":
                 string[] typed = line.Split(new[] { ' ' }, 3);
-                GameObject box = typed.Length > 1 ? Scenes.FindActive(typed[1]) : null;
+                GameObject box = Target(typed.Length > 1 ? typed[1] : "");
                 InputField field = box != null ? box.GetComponent<InputField>() : null;
-                if (field == null) Console.WriteLine("no active input field named " + (typed.Length > 1 ? typed[1] : ""));
-                else { field.text = typed.Length > 2 ? typed[2] : ""; field.onEndEdit.Invoke(field.text); EngineLoop.RunFrame(Frame); }
+                if (box != null && field == null) Console.WriteLine(typed[1] + " is no input field");
+                else if (field != null) { field.text = typed.Length > 2 ? typed[2] : ""; field.onEndEdit.Invoke(field.text); EngineLoop.RunFrame(Frame); }
                 break;
             case "ui":
                 Scenes.PrintUI(Console.Out);
@@ -90,6 +98,14 @@ public static class Program
                     Thread.Sleep((int)(Frame * 1000));
                 }
                 break;
+            case "background":
+                EngineLoop.Background(parts.Length > 1 ? float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture) : 1f);
+                EngineLoop.RunFrame(Frame);
+                break;
+            case "back":
+                Input.PressKey(KeyCode.Escape);
+                EngineLoop.RunFrame(Frame);
+                break;
             case "quit":
                 Application.Quit();
                 EngineLoop.RunFrame(Frame);
@@ -97,10 +113,21 @@ public static class Program
             case "":
                 break;
             default:
-                Console.WriteLine("commands: tap, click NAME, type NAME TEXT, ui, wait SECONDS, quit");
+                Console.WriteLine("commands: tap [ADDRESS], click ADDRESS, type ADDRESS TEXT, ui, wait SECONDS, background SECONDS, back, quit");
                 break;
         }
         return true;
+    }
+
+    // The active object a finger reaches at that address; else says why there is none.
+    static GameObject Target(string address)
+    {
+        GameObject go = Scenes.Find(address);
+        if (go != null && Scenes.Reachable(go)) return go;
+        List<string> all = Scenes.Addresses(address);
+        if (go == null && all.Count > 1) Console.WriteLine(address + " is several: " + string.Join(" ", all));
+        else Console.WriteLine("nothing a finger reaches at " + address);
+        return null;
     }
 
     // The Assets folder beside the program or one of the folders above it.

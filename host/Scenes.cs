@@ -1,6 +1,7 @@
 // The host's scene builders: the root objects that the game's two scenes hold in the editor,
 // created by name with their components, and the host's view of the open panels.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -121,7 +122,10 @@ public static class Scenes
         return clickable ?? found;
     }
 
-    // Each active object under a canvas that shows text, with its path and the text.
+    // Each active object under a canvas that shows text, with its path and the text; each active
+    // button and toggle a finger reaches, by the address `click` takes, with the texts of its row
+    // (or its own); then what answers a touch at its place (a QTE button, a flying fairy) with its
+    // screen point.
     public static void PrintUI(TextWriter o)
     {
         foreach (GameObject root in EngineLoop.AllRootObjects)
@@ -133,9 +137,157 @@ public static class Scenes
                 o.WriteLine("[" + panel.name + "]");
                 foreach (Text text in panel.GetComponentsInChildren<Text>())
                     if (!string.IsNullOrEmpty(text.text)) o.WriteLine("  " + text.name + ": " + text.text.Replace("\n", " "));
-                foreach (Button button in panel.GetComponentsInChildren<Button>())
-                    if (button.interactable) o.WriteLine("  (button) " + button.name);
+                foreach (Selectable s in panel.GetComponentsInChildren<Selectable>())
+                {
+                    if (!(s is Button || s is Toggle) || !Reachable(s.gameObject)) continue;
+                    string kind = (s is Toggle ? "toggle" : "button") + (!s.interactable ? ", off" : s is Toggle && ((Toggle)s).isOn ? ", on" : "");
+                    List<string> texts = Texts(Row(s.gameObject) ?? s.gameObject);
+                    texts.Insert(0, "  (" + kind + ") " + Address(s.gameObject));
+                    o.WriteLine(string.Join(" | ", texts));
+                }
             }
         }
+        if (TouchManager.touchBeginEvent == null) return;
+        o.WriteLine("[touch]");
+        foreach (Delegate d in TouchManager.touchBeginEvent.GetInvocationList())
+        {
+            Component c = d.Target as Component;
+            if (c == null || !c.gameObject.activeInHierarchy) continue;
+            Vector3 p = ScreenPoint(c.gameObject);
+            o.WriteLine("  " + Address(c.gameObject) + " at " + Mathf.RoundToInt(p.x) + "," + Mathf.RoundToInt(p.y));
+        }
+    }
+
+    // The screen point of an object: a canvas covers the screen, so its points are screen points;
+    // any other object is where the main camera sees it.
+    public static Vector3 ScreenPoint(GameObject go)
+    {
+        Vector3 p = go.transform.position;
+        if (go.GetComponentInParent<Canvas>() == null && Camera.main != null) p = Camera.main.WorldToScreenPoint(p);
+        p.z = 0;
+        return p;
+    }
+
+    // The address of an active object: its name when no other active object has it, else the
+    // nearest object around it that holds it once (a list row: item3/lvUpBtn), else its place
+    // among the active objects of that name (btn#2). A name held by several active objects gets
+    // that place too (cell#2/btn).
+    public static string Address(GameObject go)
+    {
+        string name = Plain(go.name);
+        if (Named(null, name).Count == 1) return name;
+        for (Transform around = go.transform.parent; around != null; around = around.parent)
+            if (Named(around, name).Count == 1) return Step(around.gameObject) + "/" + name;
+        return Step(go);
+    }
+
+    static string Step(GameObject go)
+    {
+        List<GameObject> same = Named(null, Plain(go.name));
+        return Plain(go.name) + (same.Count == 1 ? "" : "#" + same.IndexOf(go));
+    }
+
+    // The active object at an address (or a name no other active object has); null when none or
+    // several.
+    public static GameObject Find(string address)
+    {
+        GameObject at = null;
+        foreach (string step in address.Split('/'))
+        {
+            int hash = step.LastIndexOf('#'), place;
+            string name = step;
+            if (hash < 0 || !int.TryParse(step.Substring(hash + 1), out place)) place = -1;
+            else name = step.Substring(0, hash);
+            List<GameObject> named = Named(at == null ? null : at.transform, name);
+            at = place < 0 ? (named.Count == 1 ? named[0] : null) : (place < named.Count ? named[place] : null);
+            if (at == null) return null;
+        }
+        return at;
+    }
+
+    // The addresses of the active objects of that name that a finger reaches.
+    public static List<string> Addresses(string name)
+    {
+        List<string> all = new List<string>();
+        foreach (GameObject go in Named(null, name)) if (Reachable(go)) all.Add(Address(go));
+        return all;
+    }
+
+    // The active objects of that name (a copy's too) inside an object or the whole scene, in the
+    // order they are drawn.
+    static List<GameObject> Named(Transform inside, string name)
+    {
+        List<GameObject> found = new List<GameObject>();
+        if (inside != null) foreach (Transform t in inside) Collect(t, name, found);
+        else foreach (GameObject root in EngineLoop.AllRootObjects) Collect(root.transform, name, found);
+        return found;
+    }
+
+    static void Collect(Transform t, string name, List<GameObject> found)
+    {
+        if (!t.gameObject.activeInHierarchy) return;
+        if (Plain(t.name) == name) found.Add(t.gameObject);
+        foreach (Transform child in t) Collect(child, name, found);
+    }
+
+    static string Plain(string name)
+    {
+        while (name.EndsWith("(Clone)")) name = name.Substring(0, name.Length - 7);
+        return name;
+    }
+
+    // The list row an object is on: the nearest object around it that is one of several active
+    // copies of a cell (siblings carrying the same components).
+    static GameObject Row(GameObject go)
+    {
+        for (Transform row = go.transform.parent; row != null && row.parent != null; row = row.parent)
+            if (Rows(row).Count > 0) return row.gameObject;
+        return null;
+    }
+
+    // The other active rows beside a row.
+    static List<Transform> Rows(Transform row)
+    {
+        List<Transform> rows = new List<Transform>();
+        string kind = Kind(row);
+        if (kind != "")
+            foreach (Transform t in row.parent)
+                if (t != row && t.gameObject.activeInHierarchy && Kind(t) == kind) rows.Add(t);
+        return rows;
+    }
+
+    static string Kind(Transform t)
+    {
+        string kind = "";
+        foreach (Component c in t.GetComponents<Component>()) if (!(c is Transform)) kind += c.GetType().Name + " ";
+        return kind;
+    }
+
+    static List<string> Texts(GameObject go)
+    {
+        List<string> texts = new List<string>();
+        foreach (Text text in go.GetComponentsInChildren<Text>())
+            if (!string.IsNullOrEmpty(text.text)) texts.Add(text.text.Replace("\n", " "));
+        return texts;
+    }
+
+    // Whether a finger reaches an active object. On a list row that shows no text, a button the
+    // game shows on that row alone is drawn over the row (the hero list's last row shows its
+    // weapon button), and the row's other buttons are beneath it.
+    public static bool Reachable(GameObject go)
+    {
+        for (Transform row = go.transform.parent; row != null && row.parent != null; row = row.parent)
+        {
+            List<Transform> rows = Rows(row);
+            if (rows.Count == 0 || Texts(row.gameObject).Count > 0 || Alone(go, rows)) continue;
+            foreach (Selectable s in row.GetComponentsInChildren<Selectable>())
+                if (Alone(s.gameObject, rows)) return false;
+        }
+        return true;
+    }
+
+    static bool Alone(GameObject go, List<Transform> rows)
+    {
+        return rows.TrueForAll(r => Named(r, Plain(go.name)).Count == 0);
     }
 }

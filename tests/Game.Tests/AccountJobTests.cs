@@ -164,10 +164,7 @@ public class AccountJobTests
     public void AwayMoreThanFifteenSecondsReloadsAndEntersAgain()
     {
         long id = GameFixture.Login().currentPlayer.playerId;
-        EngineLoop.Broadcast("OnApplicationFocus", false);
-        float back = Time.realtimeSinceStartup + 16;
-        GameFixture.RunUntil(() => Time.realtimeSinceStartup >= back, 30, 1f);
-        EngineLoop.Broadcast("OnApplicationFocus", true);
+        GameFixture.Do("background 16");
         GameFixture.RunUntil(() => GameFixture.Shown("enterBtn"));
         Assert.False(GameFixture.Shown("mainUI"));
         GameFixture.Do("click enterBtn");

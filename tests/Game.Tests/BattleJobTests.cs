@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using GameServer;
 using pritanex.game;
 using UnityEngine;
@@ -106,6 +107,17 @@ public class BattleJobTests
     }
 
     [Fact]
+    public void AQteButtonPaysWhenTouchedAtItsPlace()
+    {
+        int count = AngerManager.instance.qteCount;
+        AngerManager.instance.qteTriggerCallBack(GameConfig.getModel<gameRes.AngerInfo>(1));
+        string[] ui = GameFixture.UI();
+        string qte = ui.Skip(Array.IndexOf(ui, "[touch]")).First(l => l.Contains("btn")).Trim().Split(' ')[0];
+        GameFixture.Do("tap " + qte);
+        Assert.Equal(count + 1, AngerManager.instance.qteCount);
+    }
+
+    [Fact]
     public void ClearingTheWaveAndTheBossMovesToTheNextStageOnTheServer()
     {
         BattleManager battle = BattleManager.instance;
@@ -176,7 +188,7 @@ public class BattleJobTests
         locked.updateInfo(false);
         Me.AddGold(locked.nextUpgradeCost);
         GameFixture.Do("click heroBtn");
-        Click(HeroRow(id).lvUpBtn);
+        GameFixture.Do("click " + GameFixture.Address(locked.name, "lvUpBtn"));
         GameFixture.Do("click menuBtn");
         Assert.True(HeroManager.instance.data.ContainsKey(id));
         Assert.Equal(1, (int)HeroManager.instance.heroDataInfos[id].heroLevel);
@@ -232,12 +244,15 @@ public class BattleJobTests
     {
         HeroDataInfo hero = FirstHero();
         GameFixture.Do("click heroBtn");
-        Click(HeroRow(1001).infoBtn);
+        GameFixture.Do("click " + GameFixture.Address(hero.name, "infoBtn"));
         HeroInfoUI info = Find<HeroInfoUI>(x => true);
         Assert.Equal(hero.name, info.nameText.text);
         Assert.Equal(hero.heroLevel.ToString(), info.lvText.text);
         Click(info.closeBtn);
-        Click(Find<HeroListCell>(c => c.weaponBtn.gameObject.activeSelf).weaponBtn);
+        // The last row offers only its weapon button.
+        string weaponRow = Find<HeroListCell>(c => c.weaponBtn.gameObject.activeSelf).name;
+        Assert.DoesNotContain(GameFixture.UI(), l => l.Contains(" " + weaponRow + "/"));
+        GameFixture.Do("click weaponBtn");
         WeaponUI weapons = Find<WeaponUI>(x => true);
         Assert.Contains("法宝总数:" + HeroManager.instance.getTotalWeaponNum(), weapons.proText.text);
         Click(weapons.btns[1].btn);

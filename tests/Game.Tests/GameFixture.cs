@@ -103,10 +103,26 @@ public class GameFixture
         return Scenes.FindActive(name) != null;
     }
 
-    // A typed command of the host: tap, click NAME, type NAME TEXT, wait SECONDS.
+    // A typed command of the host: tap [ADDRESS], click ADDRESS, type ADDRESS TEXT, wait SECONDS,
+    // background SECONDS, back.
     public static void Do(string command)
     {
         global::Program.Command(command);
+    }
+
+    // What the host's `ui` prints, line by line.
+    public static string[] UI()
+    {
+        StringWriter o = new StringWriter();
+        Scenes.PrintUI(o);
+        return o.ToString().Split(Environment.NewLine);
+    }
+
+    // The address `ui` prints for that button on the row that shows that text.
+    public static string Address(string rowText, string button)
+    {
+        string line = UI().First(l => l.Contains("/" + button + " |") && l.Split(" | ").Contains(rowText));
+        return line.Substring(line.IndexOf(") ") + 2).Split(' ')[0];
     }
 }
 

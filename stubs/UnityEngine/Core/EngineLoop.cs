@@ -92,6 +92,19 @@ namespace UnityEngine
                 foreach (Component c in go.comps.ToArray()) if (c.live) Send(c, message, value);
         }
 
+        // Stand-in only: the app leaves for the background for that many seconds and comes back,
+        // told to every active object as a phone tells it; no frame runs meanwhile, real time passes.
+        public static void Background(float seconds)
+        {
+            Broadcast("OnApplicationFocus", false);
+            Broadcast("OnApplicationPause", true);
+            System.Threading.Thread.Sleep((int)(seconds * 1000));
+            realClock += seconds;
+            Time.realtimeSinceStartup = (float)realClock;
+            Broadcast("OnApplicationPause", false);
+            Broadcast("OnApplicationFocus", true);
+        }
+
         internal static List<GameObject> SceneObjects()
         {
             List<GameObject> l = new List<GameObject>();
