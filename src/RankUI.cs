@@ -8,6 +8,7 @@ public class RankUI : MonoBehaviour {
     public Button topTenBtn;
     public Button myRankBtn;
     public Button getRewardTodayBtn;
+    public Button checkRewardBtn;
 
     public GameObject rankCellUI1;
     public GameObject rankCellUI2;
@@ -48,6 +49,7 @@ public class RankUI : MonoBehaviour {
         topTenBtn.onClick.AddListener(topTenFun);
         myRankBtn.onClick.AddListener(myRankFun);
         getRewardTodayBtn.onClick.AddListener(getRewardTodayFun);
+        checkRewardBtn.onClick.AddListener(checkRewardFun);
 
         // refreshRankFun runs before initInfo so that _myCard is already found when the arrow is
         // placed.

@@ -13,6 +13,7 @@ public class WeekBattleJoinUI : MonoBehaviour
     public Text timeText;
     public Text desText;
     public Button joinBtn;
+    public Button seeRewardBtn;
     public WeekBattleRewardCellUI[] cells;
 
 
@@ -38,6 +39,7 @@ public class WeekBattleJoinUI : MonoBehaviour
         this.desText.text = "　　天梯大赛开始啦！快点报名来参加吧！根据最高关卡数作为本次比赛排名，比赛结束后可以获取到元宝与仙友法宝";
         this.closeBtn.onClick.AddListener(closeFun);
         this.joinBtn.onClick.AddListener(joinBattleFun);
+        this.seeRewardBtn.onClick.AddListener(seeRewardFun);
 
         initInfo();
     }

@@ -12,6 +12,7 @@ public class WeekBattleRankUI : MonoBehaviour
     public Text labelText;
     public Button getRewardBtn;
     public Button closeBtn;
+    public Button seeRewardBtn;
     public Text timeText;
     public WeekBattleRewardCellUI currentCell;
     public WeekBattleRewardCellUI nextCell;
@@ -57,6 +58,7 @@ public class WeekBattleRankUI : MonoBehaviour
         this.labelText.text = "您正在参加比赛   结束时间:";
         this.closeBtn.onClick.AddListener(closeFun);
         this.getRewardBtn.onClick.AddListener(getRewardFun);
+        this.seeRewardBtn.onClick.AddListener(seeRewardFun);
     }
 
     void Update()

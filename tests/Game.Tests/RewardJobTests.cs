@@ -219,16 +219,21 @@ public class RewardJobTests
         Assert.Equal(diamonds, (int)Me.diamonds);
     }
 
-    [Fact]
-    public void RankRewardOnceADayAndAnotherPlayersArtifacts()
+    // Opens the welfare panel on the rank tab, listed from stage 8 on.
+    static RankUI Rank()
     {
-        // The rank tab is listed from stage 8 on.
         int stage = BattleManager.instance.maxStage;
         BattleManager.instance.maxStage = 8;
         Welfare(WelfareType.WelfareType_rank);
         BattleManager.instance.maxStage = stage;
         GameFixture.RunUntil(() => Find<RankUI>() != null && Find<RankCellUI>() != null);
-        RankUI rank = Find<RankUI>();
+        return Find<RankUI>();
+    }
+
+    [Fact]
+    public void RankRewardOnceADayAndAnotherPlayersArtifacts()
+    {
+        RankUI rank = Rank();
         int diamonds = (int)Me.diamonds;
         Click(rank.getRewardTodayBtn);
         GameFixture.RunUntil(() => Me.diamonds > diamonds);
@@ -240,6 +245,35 @@ public class RewardJobTests
         Assert.EndsWith("的资料", Find<ArtifactRemoteUI>().tileText.text);
         Click(Find<ArtifactRemoteUI>().closeBtn);
         CloseWelfare();
+    }
+
+    // The reward tiers open from the rank list and from the week-battle panel, and close back to it.
+    [Fact]
+    public void RewardTiersOpenFromTheRankListAndTheWeekBattlePanel()
+    {
+        Click(Rank().checkRewardBtn);
+        Assert.Equal(new[] { "NO.1", "2-3", "4-10", "11-50", "51-200", "201+" }, Find<RankRewardUI>().ris.Select(r => r.rankText.text));
+        GameFixture.Do("click closeBtn");
+        Assert.False(GameFixture.Shown("rankRewardUI"));
+        Assert.True(GameFixture.Shown("rankUI"));
+        CloseWelfare();
+
+        if (DateTime.Now.DayOfWeek == DayOfWeek.Sunday) return;
+        pritanex.game.Player me = GameFixture.Login().currentPlayer;
+        int games = me.newGameCount;
+        me.newGameCount = Math.Max(1, games);
+        GameFixture.RunUntil(() => GameFixture.Shown("weekBattleBtn"));
+        GameFixture.Do("click weekBattleBtn");
+        // The join panel while joining is open, the ranking once joined.
+        GameFixture.RunUntil(() => GameFixture.Shown("seeRewardBtn"));
+        GameFixture.Do("click seeRewardBtn");
+        Assert.Equal("NO.1", Find<WeekBattleRankRewardUI>().wbris[0].rankText.text);
+        Assert.False(GameFixture.Shown("weekBattleJoinUI") || GameFixture.Shown("weekBattleRankUI"));
+        GameFixture.Do("click closeBtn");
+        Assert.True(GameFixture.Shown("weekBattleJoinUI") || GameFixture.Shown("weekBattleRankUI"));
+        GameFixture.Do("click closeBtn");
+        Assert.False(GameFixture.Shown("weekBattleJoinUI") || GameFixture.Shown("weekBattleRankUI"));
+        me.newGameCount = games;
     }
 
     // The server serves the week battle with --battles; joining is open Monday to Saturday.
