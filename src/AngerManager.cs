@@ -428,6 +428,7 @@ public class AngerManager : MonoBehaviour
             EverydayTaskProxy everydayTaskProxy = NetManager.getProxyByName("everydayTaskProxy") as EverydayTaskProxy;
             // Reports the newly reached level to the everyday task system on every level-up.
             everydayTaskProxy.addProgress(EverydayTaskType.angleLv, _currentLevel);
+            ActiveManager.instance.angerLv(_currentLevel);
 
 
             _currentAnger = 0;
@@ -773,6 +774,7 @@ public class AngerManager : MonoBehaviour
         _currentLevel = maxLevel;
         EverydayTaskProxy everydayTaskProxy = NetManager.getProxyByName("everydayTaskProxy") as EverydayTaskProxy;
         everydayTaskProxy.addProgress(EverydayTaskType.angleLv, _currentLevel);
+        ActiveManager.instance.angerLv(_currentLevel);
 
         updateInfo();
         AngerInfo info = GameConfig.getModel<AngerInfo>(_currentLevel);

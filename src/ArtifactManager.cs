@@ -227,6 +227,7 @@ public class ArtifactManager
         //TASK
         EverydayTaskProxy taskProxy = (EverydayTaskProxy)NetManager.getProxyByName("everydayTaskProxy");
         taskProxy.addProgress(EverydayTaskType.buyOrLvUpArtifact, 1);
+        ActiveManager.instance.addProgress(ActiveType.buyOrLvUpArtifactNum, 1);
 
         UIManager.showUI("ui/artifactUI/ArtifactTipUI");
         GameObject tipObj = UIManager.getUI("ui/artifactUI/ArtifactTipUI");
@@ -285,6 +286,7 @@ public class ArtifactManager
         //TASK
         EverydayTaskProxy taskProxy = (EverydayTaskProxy)NetManager.getProxyByName("everydayTaskProxy");
         taskProxy.addProgress(EverydayTaskType.buyOrLvUpArtifact, 1);
+        ActiveManager.instance.addProgress(ActiveType.buyOrLvUpArtifactNum, 1);
     }
 
     private static void RemoveBonus(BuffType buffType, float magnitude)

@@ -408,6 +408,7 @@ public class BattleManager : MonoBehaviour
             //TASK
             EverydayTaskProxy taskProxy = (EverydayTaskProxy)NetManager.getProxyByName("everydayTaskProxy");
             taskProxy.addProgress(EverydayTaskType.passStage, 1);
+            ActiveManager.instance.addProgress(ActiveType.passStageNum, 1);
 
             isBossDead = true;
 

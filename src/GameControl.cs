@@ -209,6 +209,7 @@ public class GameControl
         TrophyManager.instance.AddToTrophy(TrophyType.PrestigeCount, 1);
 		EverydayTaskProxy everydayProxy = NetManager.getProxyByName("everydayTaskProxy") as EverydayTaskProxy;
 		everydayProxy.addProgress (EverydayTaskType.newGameCount, 1);
+		ActiveManager.instance.addProgress (ActiveType.newGameNum, 1);
 
 		HeroManager.instance.reset ();
 		InitForNewGame ();

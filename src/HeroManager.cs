@@ -174,6 +174,7 @@ public class HeroManager : MonoBehaviour
 			weaponAdd += ((int)heroLevel.amount - weapon);
 			addWeapon(heroLevel.heroId, (int)heroLevel.amount);
 		}
+		ActiveManager.instance.addProgress(ActiveType.getWeaponNum, weaponAdd);
 		return weaponAdd;
 	}
 	
@@ -431,6 +432,7 @@ public class HeroManager : MonoBehaviour
 		
 		EverydayTaskProxy everydayTask=NetManager.getProxyByName("everydayTaskProxy") as EverydayTaskProxy;
 		everydayTask.addProgress(EverydayTaskType.heroLvUp,allowedLevels);
+		ActiveManager.instance.addProgress(ActiveType.heroLvUpNum, allowedLevels);
 		TrophyManager.instance.AddToTrophy (TrophyType.HeroLevelUp, allowedLevels);
 		
 		// Handle other mechanism
@@ -461,6 +463,8 @@ public class HeroManager : MonoBehaviour
 				
 				EverydayTaskProxy everydayTask=NetManager.getProxyByName("everydayTaskProxy") as EverydayTaskProxy;
 				everydayTask.addProgress(EverydayTaskType.heroLvUp,1);
+				ActiveManager.instance.addProgress(ActiveType.heroLvUpNum, 1);
+				ActiveManager.instance.addProgress(ActiveType.buyHeroNum, 1);
 				
 				if(menuUI.refreshListHandler!=null){
 					menuUI.refreshListHandler();
@@ -627,6 +631,7 @@ public class HeroManager : MonoBehaviour
 		}else{
 			_heroWeapons.Add(heroId, 1);
 		}
+		ActiveManager.instance.addProgress(ActiveType.getWeaponNum, 1);
 	}
 	
 	//设置武器数量

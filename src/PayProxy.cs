@@ -154,6 +154,7 @@ public class PayProxy : Proxy
         // Adds the purchased amount for the hero to the weapons already held. The new count is not
         // set directly.
         HeroManager.instance.addWeapon(msg.heroLevel.heroId, (int)msg.heroLevel.amount);
+        ActiveManager.instance.addProgress(ActiveType.getWeaponNum, 1);
         // Recomputes set bonuses after weapon counts change so stats include the new weapon.
         HeroManager.instance.refreshWeaponSetBonus();
         // The mall screen may be closed by the time the reply arrives. In that case only data

@@ -323,6 +323,7 @@ public class PlayerDataInfo
 		StatisticsManager.addProgress(StatisticsType.maxPlayerLevel,0);
 		EverydayTaskProxy proxy = NetManager.getProxyByName("everydayTaskProxy") as EverydayTaskProxy;
 		proxy.addProgress(EverydayTaskType.playerLvUp,iLevels);
+		ActiveManager.instance.addProgress(ActiveType.playerLvUpNum, iLevels);
 		if(GameControl.PlayerLevelUpgradedDelegate != null)
 		{	
 			GameControl.PlayerLevelUpgradedDelegate();

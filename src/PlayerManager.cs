@@ -548,6 +548,7 @@ public class PlayerManager : MonoBehaviour
 
         BattleManager.instance.damageCurrentEnemy(damage, true, true, this.GetDamageSpawnPos());
         TrophyManager.instance.AddToTrophy(TrophyType.TapCount, 1);
+        ActiveManager.instance.addProgress(ActiveType.tapNum, 1);
     }
 
     public Vector3 GetDamageSpawnPos()
@@ -704,6 +705,7 @@ public class PlayerManager : MonoBehaviour
             if (isFairty == false)
             {
                     SkillManager.instance.addPlayerSkillToList((int)activeSkillInfo.skillID, (int)activeSkillInfo.skillLevel, activeSkillInfo.lastReleaseTime);
+                    ActiveManager.instance.useSkill((int)activeSkillInfo.skillID, isShop);
             }
             if (GameControl.ActiveSkillActivatedDelegate != null)
             {

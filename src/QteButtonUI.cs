@@ -109,6 +109,7 @@ public class QteButtonUI : MonoBehaviour, IPointerDownHandler
         AngerManager.instance.qteCount++;
 
         StatisticsManager.addProgress(StatisticsType.totalQTE, 1);
+        ActiveManager.instance.addProgress(ActiveType.angerQteTapNum, 1);
 
         ui.gameObject.SetActive(true);
 

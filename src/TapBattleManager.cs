@@ -117,6 +117,7 @@ public class TapBattleManager : MonoBehaviour
 		}
 		UIManager.showUI ("ui/tapBattleUI/tapBattleUI");
 		_startBattle = true;
+		ActiveManager.instance.addProgress (ActiveType.tapBattleOnce, 1);
 		if (startTapBattleAction != null) {
 			startTapBattleAction ();
 		}

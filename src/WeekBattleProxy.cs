@@ -100,6 +100,7 @@ public class WeekBattleProxy : Proxy {
             // balance as is.
             PlayerManager.instance.currentDataInfo.modifyDiamond(msgInfo.diamond, false, Vector3.zero);
             GameControl.DoPrestige(0);
+            ActiveManager.instance.addProgress(ActiveType.weekBattleOnce, 1);
         }
     }
 

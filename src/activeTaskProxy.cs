@@ -53,6 +53,7 @@ public class ActiveTaskProxy :Proxy
 			PromptTextEffect.ShowPrompt("请求异常，请重新登录！");
 			return;
 		}
+		ActiveManager.instance.setCollectStatus(_type);
 		SCActiveTaskCollect _data=data.scActiveTaskCollect;
 		double goldBetween=_data.gold+Global.goldSyncServer-_gold;
 

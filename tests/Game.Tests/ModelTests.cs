@@ -43,6 +43,7 @@ public class ModelTests
         new GameObject("enemyManager").AddComponent<EnemyManager>();
         new GameObject("battleManager").AddComponent<BattleManager>();
         new GameObject("trophyManager").AddComponent<TrophyManager>();
+        new GameObject("activeManager").AddComponent<ActiveManager>();
     }
 
     // A hero loaded at level 5 costs cost * 1.1^5 for one level and the geometric sum for ten;

@@ -126,13 +126,13 @@ public class RewardJobTests
         GameFixture.Do("click activeTaskBtn");
         ActiveTaskUI panel = Find<ActiveTaskUI>();
         Assert.Equal(3, panel.baseTask.GetComponentsInChildren<ActiveTaskInfoUI>().Count(t => t.taskText.text.Length > 0));
-        Assert.False(panel.baseTask.getRewardBtn.interactable);
+        var tasks = ActiveManager.instance.getActiveDataInfoByType(1);
+        Assert.Equal(tasks.All(t => t.isComplete), panel.baseTask.getRewardBtn.interactable);
 
-        // Nothing in the game counts these tasks, so they are completed here as the game would.
-        foreach (ActiveDataInfo task in ActiveManager.instance.getActiveDataInfoByType(1))
+        // The tasks are completed here at once, as play counts them.
+        foreach (ActiveDataInfo task in tasks)
             ActiveManager.instance.addProgress(task.type, task.maxNum, task.useSkillId == 0 ? -1 : task.useSkillId);
-        GameFixture.Do("click welfareBtn");
-        CloseWelfare();
+        GameFixture.Do("click closeBtn");
         GameFixture.Do("click activeTaskBtn");
         int diamonds = (int)Me.diamonds;
         GameFixture.Do("click baseRewardBtn");
@@ -140,6 +140,26 @@ public class RewardJobTests
         Assert.True(GameFixture.Shown("BaseRewardUI"));
         Assert.False(GameFixture.Shown("activeUI"));
         Click(Find<BaseRewardUI>().closeBtn);
+        // Claimed once, it shows as claimed.
+        GameFixture.Do("click activeTaskBtn");
+        Assert.Equal(1, ActiveManager.instance.checkGetRewardStatus(1));
+        Assert.False(Find<ActiveTaskUI>().baseTask.getRewardBtn.interactable);
+        GameFixture.Do("click closeBtn");
+    }
+
+    // A new player's taps raise today's active tasks (the tap count or the anger level, open from
+    // stage 3: one of them is there every day), and the progress the game sends every 30 s is there
+    // again at the next start.
+    [Fact]
+    public void ActiveTasksCountTapsAndComeBackAtTheNextStart()
+    {
+        string prefs = Path.Combine(Path.GetDirectoryName(game.Prefs), "prefsActive");
+        string play = string.Concat(Enumerable.Repeat(string.Concat(Enumerable.Repeat("tap\n", 50)) + "click lvUpBtn\nclick lvUpBtn\nclick lvUpBtn\n", 15));
+        string played = Host(prefs, "wait 6\nclick enterBtn\nwait 6\ntype nameText Busy\nclick sendBtn\nwait 4\nclick menuBtn\nclick playerBtn\n" + play + "wait 1\nclick activeTaskBtn\nui\nquit\n");
+        string back = Host(prefs, "wait 6\nclick enterBtn\nwait 6\nclick activeTaskBtn\nui\nquit\n");
+        Assert.Contains("MSG_ID_ACTIVE_TASK_PROGRESS", played);
+        Assert.Matches(@"(点击超过500次|怒气条达到3级)\s+progressText: <color=#\w+>[1-9]", played);
+        Assert.Matches(@"progressText: <color=#\w+>[1-9]", back);
     }
 
     [Fact]
