@@ -126,13 +126,13 @@ public class RewardJobTests
         GameFixture.Do("click activeTaskBtn");
         ActiveTaskUI panel = Find<ActiveTaskUI>();
         Assert.Equal(3, panel.baseTask.GetComponentsInChildren<ActiveTaskInfoUI>().Count(t => t.taskText.text.Length > 0));
-        Assert.False(panel.baseTask.getRewardBtn.interactable);
+        var tasks = ActiveManager.instance.getActiveDataInfoByType(1);
+        Assert.Equal(tasks.All(t => t.isComplete), panel.baseTask.getRewardBtn.interactable);
 
-        // Nothing in the game counts these tasks, so they are completed here as the game would.
-        foreach (ActiveDataInfo task in ActiveManager.instance.getActiveDataInfoByType(1))
+        // The tasks are completed here at once, as play counts them.
+        foreach (ActiveDataInfo task in tasks)
             ActiveManager.instance.addProgress(task.type, task.maxNum, task.useSkillId == 0 ? -1 : task.useSkillId);
-        GameFixture.Do("click welfareBtn");
-        CloseWelfare();
+        GameFixture.Do("click closeBtn");
         GameFixture.Do("click activeTaskBtn");
         int diamonds = (int)Me.diamonds;
         GameFixture.Do("click baseRewardBtn");
@@ -140,6 +140,26 @@ public class RewardJobTests
         Assert.True(GameFixture.Shown("BaseRewardUI"));
         Assert.False(GameFixture.Shown("activeUI"));
         Click(Find<BaseRewardUI>().closeBtn);
+        // Claimed once, it shows as claimed.
+        GameFixture.Do("click activeTaskBtn");
+        Assert.Equal(1, ActiveManager.instance.checkGetRewardStatus(1));
+        Assert.False(Find<ActiveTaskUI>().baseTask.getRewardBtn.interactable);
+        GameFixture.Do("click closeBtn");
+    }
+
+    // A new player's taps raise today's active tasks (the tap count or the anger level, open from
+    // stage 3: one of them is there every day), and the progress the game sends every 30 s is there
+    // again at the next start.
+    [Fact]
+    public void ActiveTasksCountTapsAndComeBackAtTheNextStart()
+    {
+        string prefs = Path.Combine(Path.GetDirectoryName(game.Prefs), "prefsActive");
+        string play = string.Concat(Enumerable.Repeat(string.Concat(Enumerable.Repeat("tap\n", 50)) + "click lvUpBtn\nclick lvUpBtn\nclick lvUpBtn\n", 15));
+        string played = Host(prefs, "wait 6\nclick enterBtn\nwait 6\ntype nameText Busy\nclick sendBtn\nwait 4\nclick menuBtn\nclick playerBtn\n" + play + "wait 1\nclick activeTaskBtn\nui\nquit\n");
+        string back = Host(prefs, "wait 6\nclick enterBtn\nwait 6\nclick activeTaskBtn\nui\nquit\n");
+        Assert.Contains("MSG_ID_ACTIVE_TASK_PROGRESS", played);
+        Assert.Matches(@"(点击超过500次|怒气条达到3级)\s+progressText: <color=#\w+>[1-9]", played);
+        Assert.Matches(@"progressText: <color=#\w+>[1-9]", back);
     }
 
     [Fact]
@@ -219,16 +239,21 @@ public class RewardJobTests
         Assert.Equal(diamonds, (int)Me.diamonds);
     }
 
-    [Fact]
-    public void RankRewardOnceADayAndAnotherPlayersArtifacts()
+    // Opens the welfare panel on the rank tab, listed from stage 8 on.
+    static RankUI Rank()
     {
-        // The rank tab is listed from stage 8 on.
         int stage = BattleManager.instance.maxStage;
         BattleManager.instance.maxStage = 8;
         Welfare(WelfareType.WelfareType_rank);
         BattleManager.instance.maxStage = stage;
         GameFixture.RunUntil(() => Find<RankUI>() != null && Find<RankCellUI>() != null);
-        RankUI rank = Find<RankUI>();
+        return Find<RankUI>();
+    }
+
+    [Fact]
+    public void RankRewardOnceADayAndAnotherPlayersArtifacts()
+    {
+        RankUI rank = Rank();
         int diamonds = (int)Me.diamonds;
         Click(rank.getRewardTodayBtn);
         GameFixture.RunUntil(() => Me.diamonds > diamonds);
@@ -240,6 +265,35 @@ public class RewardJobTests
         Assert.EndsWith("的资料", Find<ArtifactRemoteUI>().tileText.text);
         Click(Find<ArtifactRemoteUI>().closeBtn);
         CloseWelfare();
+    }
+
+    // The reward tiers open from the rank list and from the week-battle panel, and close back to it.
+    [Fact]
+    public void RewardTiersOpenFromTheRankListAndTheWeekBattlePanel()
+    {
+        Click(Rank().checkRewardBtn);
+        Assert.Equal(new[] { "NO.1", "2-3", "4-10", "11-50", "51-200", "201+" }, Find<RankRewardUI>().ris.Select(r => r.rankText.text));
+        GameFixture.Do("click closeBtn");
+        Assert.False(GameFixture.Shown("rankRewardUI"));
+        Assert.True(GameFixture.Shown("rankUI"));
+        CloseWelfare();
+
+        if (DateTime.Now.DayOfWeek == DayOfWeek.Sunday) return;
+        pritanex.game.Player me = GameFixture.Login().currentPlayer;
+        int games = me.newGameCount;
+        me.newGameCount = Math.Max(1, games);
+        GameFixture.RunUntil(() => GameFixture.Shown("weekBattleBtn"));
+        GameFixture.Do("click weekBattleBtn");
+        // The join panel while joining is open, the ranking once joined.
+        GameFixture.RunUntil(() => GameFixture.Shown("seeRewardBtn"));
+        GameFixture.Do("click seeRewardBtn");
+        Assert.Equal("NO.1", Find<WeekBattleRankRewardUI>().wbris[0].rankText.text);
+        Assert.False(GameFixture.Shown("weekBattleJoinUI") || GameFixture.Shown("weekBattleRankUI"));
+        GameFixture.Do("click closeBtn");
+        Assert.True(GameFixture.Shown("weekBattleJoinUI") || GameFixture.Shown("weekBattleRankUI"));
+        GameFixture.Do("click closeBtn");
+        Assert.False(GameFixture.Shown("weekBattleJoinUI") || GameFixture.Shown("weekBattleRankUI"));
+        me.newGameCount = games;
     }
 
     // The server serves the week battle with --battles; joining is open Monday to Saturday.
