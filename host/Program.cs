@@ -3,7 +3,7 @@
 //   tap                a touch on the battle area
 //   tap ADDRESS        a touch at the place of that object (a QTE button, a fairy)
 //   click ADDRESS      a click on that active object
-//   type ADDRESS TEXT  types TEXT into that active input field
+//   type ADDRESS TEXT  types TEXT into that active input field (a slider: moves it to TEXT)
 //   ui                 prints the open panels, their visible texts, the address of each button and
 //                      toggle with its row's texts, and what answers a touch at its place
 //   wait SECONDS       lets the game run that long before the next command
@@ -84,8 +84,11 @@ public static class Program
                 string[] typed = line.Split(new[] { ' ' }, 3);
                 GameObject box = Target(typed.Length > 1 ? typed[1] : "");
                 InputField field = box != null ? box.GetComponent<InputField>() : null;
-                if (box != null && field == null) Console.WriteLine(typed[1] + " is no input field");
-                else if (field != null) { field.text = typed.Length > 2 ? typed[2] : ""; field.onEndEdit.Invoke(field.text); EngineLoop.RunFrame(Frame); }
+                Slider slider = box != null ? box.GetComponent<Slider>() : null;
+                string text = typed.Length > 2 ? typed[2] : "";
+                if (slider != null) { slider.value = float.Parse(text, System.Globalization.CultureInfo.InvariantCulture); EngineLoop.RunFrame(Frame); }
+                else if (box != null && field == null) Console.WriteLine(typed[1] + " is no input field or slider");
+                else if (field != null) { field.text = text; field.onEndEdit.Invoke(field.text); EngineLoop.RunFrame(Frame); }
                 break;
             case "ui":
                 Scenes.PrintUI(Console.Out);

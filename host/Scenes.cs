@@ -126,7 +126,7 @@ public static class Scenes
     }
 
     // Each active object under a canvas that shows text, with its path and the text; each active
-    // button and toggle a finger reaches, by the address `click` takes, with the texts of its row
+    // button, toggle and slider a finger reaches, by the address `click` takes, with the texts of its row
     // (or its own); then what answers a touch at its place (a QTE button, a flying fairy) with its
     // screen point.
     public static void PrintUI(TextWriter o)
@@ -142,8 +142,9 @@ public static class Scenes
                     if (!string.IsNullOrEmpty(text.text)) o.WriteLine("  " + text.name + ": " + text.text.Replace("\n", " "));
                 foreach (Selectable s in panel.GetComponentsInChildren<Selectable>())
                 {
-                    if (!(s is Button || s is Toggle) || !Reachable(s.gameObject)) continue;
-                    string kind = (s is Toggle ? "toggle" : "button") + (!s.interactable ? ", off" : s is Toggle && ((Toggle)s).isOn ? ", on" : "");
+                    if (!(s is Button || s is Toggle || s is Slider) || !Reachable(s.gameObject)) continue;
+                    string kind = s is Slider ? "slider " + ((Slider)s).value.ToString(System.Globalization.CultureInfo.InvariantCulture)
+                        : (s is Toggle ? "toggle" : "button") + (!s.interactable ? ", off" : s is Toggle && ((Toggle)s).isOn ? ", on" : "");
                     List<string> texts = Texts(Row(s.gameObject) ?? s.gameObject);
                     texts.Insert(0, "  (" + kind + ") " + Address(s.gameObject));
                     o.WriteLine(string.Join(" | ", texts));

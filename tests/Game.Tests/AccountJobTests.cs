@@ -85,7 +85,7 @@ public class AccountJobTests
         SetUI set = Find<SetUI>();
         Assert.Equal(GameControl.playerServerId.ToString(), set.playerIdText.text);
         float volume = set.musicBar.value;
-        set.musicBar.value = 0.5f;
+        GameFixture.Do("type musicBar 0.5");
         Assert.Equal(0.5f, PlayerPrefs.GetFloat(GameSetManager.SaveKey.soundVolume.ToString()));
         set.musicBar.value = volume;
         GameFixture.Do("click adBtn");

@@ -273,7 +273,7 @@ public class RewardJobTests
     {
         Click(Rank().checkRewardBtn);
         Assert.Equal(new[] { "NO.1", "2-3", "4-10", "11-50", "51-200", "201+" }, Find<RankRewardUI>().ris.Select(r => r.rankText.text));
-        GameFixture.Do("click closeBtn");
+        GameFixture.Do("click rankRewardUI/closeBtn");
         Assert.False(GameFixture.Shown("rankRewardUI"));
         Assert.True(GameFixture.Shown("rankUI"));
         CloseWelfare();
@@ -289,9 +289,10 @@ public class RewardJobTests
         GameFixture.Do("click seeRewardBtn");
         Assert.Equal("NO.1", Find<WeekBattleRankRewardUI>().wbris[0].rankText.text);
         Assert.False(GameFixture.Shown("weekBattleJoinUI") || GameFixture.Shown("weekBattleRankUI"));
-        GameFixture.Do("click closeBtn");
-        Assert.True(GameFixture.Shown("weekBattleJoinUI") || GameFixture.Shown("weekBattleRankUI"));
-        GameFixture.Do("click closeBtn");
+        GameFixture.Do("click weekBattleRewardUI/closeBtn");
+        string panel = GameFixture.Shown("weekBattleJoinUI") ? "weekBattleJoinUI" : "weekBattleRankUI";
+        Assert.True(GameFixture.Shown(panel));
+        GameFixture.Do("click " + panel + "/closeBtn");
         Assert.False(GameFixture.Shown("weekBattleJoinUI") || GameFixture.Shown("weekBattleRankUI"));
         me.newGameCount = games;
     }
