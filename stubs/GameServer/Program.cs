@@ -78,7 +78,17 @@ namespace GameServer
 			Console.WriteLine("game server on 127.0.0.1:" + port + ", state " + Path.GetFullPath(state) + ", res " + Path.GetFullPath(res));
 			while (true)
 			{
-				HttpListenerContext ctx = listener.GetContext();
+				HttpListenerContext ctx;
+				try
+				{
+					ctx = listener.GetContext();
+				}
+				catch (Exception e) when (listener.IsListening)
+				{
+					// A connection that fails before its request is read ends only that connection.
+					Console.WriteLine("accept failed: " + e.Message);
+					continue;
+				}
 				try
 				{
 					serve(ctx, handler, res);
