@@ -132,7 +132,7 @@ public class RewardJobTests
         // The tasks are completed here at once, as play counts them.
         foreach (ActiveDataInfo task in tasks)
             ActiveManager.instance.addProgress(task.type, task.maxNum, task.useSkillId == 0 ? -1 : task.useSkillId);
-        GameFixture.Do("click closeBtn");
+        GameFixture.Do("click activeUI/closeBtn");
         GameFixture.Do("click activeTaskBtn");
         int diamonds = (int)Me.diamonds;
         GameFixture.Do("click baseRewardBtn");
@@ -144,7 +144,7 @@ public class RewardJobTests
         GameFixture.Do("click activeTaskBtn");
         Assert.Equal(1, ActiveManager.instance.checkGetRewardStatus(1));
         Assert.False(Find<ActiveTaskUI>().baseTask.getRewardBtn.interactable);
-        GameFixture.Do("click closeBtn");
+        GameFixture.Do("click activeUI/closeBtn");
     }
 
     // A new player's taps raise today's active tasks (the tap count or the anger level, open from
@@ -154,7 +154,7 @@ public class RewardJobTests
     public void ActiveTasksCountTapsAndComeBackAtTheNextStart()
     {
         string prefs = Path.Combine(Path.GetDirectoryName(game.Prefs), "prefsActive");
-        string play = string.Concat(Enumerable.Repeat(string.Concat(Enumerable.Repeat("tap\n", 50)) + "click lvUpBtn\nclick lvUpBtn\nclick lvUpBtn\n", 15));
+        string play = string.Concat(Enumerable.Repeat(string.Concat(Enumerable.Repeat("tap\n", 50)) + "click item0/lvUpBtn\nclick item0/lvUpBtn\nclick item0/lvUpBtn\n", 15));
         string played = Host(prefs, "wait 6\nclick enterBtn\nwait 6\ntype nameText Busy\nclick sendBtn\nwait 4\nclick menuBtn\nclick playerBtn\n" + play + "wait 1\nclick activeTaskBtn\nui\nquit\n");
         string back = Host(prefs, "wait 6\nclick enterBtn\nwait 6\nclick activeTaskBtn\nui\nquit\n");
         Assert.Contains("MSG_ID_ACTIVE_TASK_PROGRESS", played);
