@@ -143,6 +143,7 @@ public class SkillManager : MonoBehaviour {
 			{
 
 				asi.SetCooldown(0d);
+				asi.lastReleaseTime = 0;
 
 			}
 			

@@ -189,6 +189,9 @@ namespace GameServer
 				{
 					PlayerSkill k = skill(p, id);
 					k.lastReleaseTime = now;
+					// The shop's clear-cooldown skill makes the six active skills (902-907) ready again.
+					if (data.activeSkillsInfo.Exists(x => x.skillId == id && x.buffType == "ClearSixSkillsCoolDownTime"))
+						p.playerSkills.FindAll(x => x.skillId >= 902 && x.skillId <= 907).ForEach(x => x.lastReleaseTime = 0);
 					if (k.amount > 0 && data.powerUpInfo.Exists(x => x.skillID == id))
 						k.amount--;
 				}

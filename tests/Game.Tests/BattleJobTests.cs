@@ -335,4 +335,19 @@ public class BattleJobTests
         GameFixture.RunUntil(() => Server().diamond == diamonds - cost);
         GameFixture.RunUntil(() => Me.gold > 0);
     }
+    [Fact]
+    public void TheShopsCooldownClearReadiesAUsedSkillHereAndOnTheServer()
+    {
+        ActiveSkillDataInfo skill = (ActiveSkillDataInfo)SkillManager.instance.allSkillInfo[903];
+        if (skill.skillLevel == 0) skill.UpgradeSkill();
+        skill.ResetTimers();
+        Click(SkillButton(903).btn);
+        Me.AddDiamond(PowerUpManager.instance.PowerUpCost(PowerUpID.ClearSixSkillsCoolDownTime));
+        GameFixture.Do("click shopBtn");
+        Click(Find<ShopListCell>(c => c.nameText.text == "清除冷却").lvUpBtn);
+        GameFixture.Do("click menuBtn");
+        GameFixture.Do("wait 1");
+        Assert.Equal(0, (double)skill.coolDownTimer);
+        GameFixture.RunUntil(() => Server().playerSkills.Exists(k => k.skillId == 100) && Server().playerSkills.Find(k => k.skillId == 903).lastReleaseTime == 0);
+    }
 }
