@@ -4,8 +4,9 @@
 //   tap ADDRESS        a touch at the place of that object (a QTE button, a fairy)
 //   click ADDRESS      a click on that active object
 //   type ADDRESS TEXT  types TEXT into that active input field (a slider: moves it to TEXT)
-//   ui                 prints the open panels, their visible texts, the address of each button and
-//                      toggle with its row's texts, and what answers a touch at its place
+//   ui                 prints the open panels, their visible texts, the address of each button,
+//                      toggle, slider, input field and other object a pointer reaches with its
+//                      row's texts, and what answers a touch at its place
 //   wait SECONDS       lets the game run that long before the next command
 //   background SECONDS the app leaves for the background that long, then comes back
 //   back               presses the Back key for one frame
@@ -71,7 +72,7 @@ public static class Program
             case "tap":
                 GameObject touched = parts.Length > 1 ? Target(parts[1]) : null;
                 if (parts.Length > 1 && touched == null) break;
-                Input.PressMouse(touched != null ? Scenes.ScreenPoint(touched) : new Vector3(Screen.width / 2f, Screen.height * 0.6f, 0));
+                Input.PressMouse(touched != null ? Scenes.ScreenPoint(touched) : new Vector3(Screen.width / 2f, Screen.height * 0.6f, 0), touched);
                 EngineLoop.RunFrame(Frame);
                 Input.ReleaseMouse();
                 EngineLoop.RunFrame(Frame);

@@ -126,8 +126,9 @@ public static class Scenes
     }
 
     // Each active object under a canvas that shows text, with its path and the text; each active
-    // button, toggle and slider a finger reaches, by the address `click` takes, with the texts of its row
-    // (or its own); then what answers a touch at its place (a QTE button, a flying fairy) with its
+    // button, toggle, slider and input field a finger reaches, by the address `click` takes, with the
+    // texts of its row (or its own; a field's text), and each other object a pointer click, down or
+    // up reaches; then what answers a touch at its place (a QTE button, a flying fairy) with its
     // screen point.
     public static void PrintUI(TextWriter o)
     {
@@ -142,11 +143,17 @@ public static class Scenes
                     if (!string.IsNullOrEmpty(text.text)) o.WriteLine("  " + text.name + ": " + text.text.Replace("\n", " "));
                 foreach (Selectable s in panel.GetComponentsInChildren<Selectable>())
                 {
-                    if (!(s is Button || s is Toggle || s is Slider) || !Reachable(s.gameObject)) continue;
+                    if (!(s is Button || s is Toggle || s is Slider || s is InputField) || !Reachable(s.gameObject)) continue;
                     string kind = s is Slider ? "slider " + ((Slider)s).value.ToString(System.Globalization.CultureInfo.InvariantCulture)
-                        : (s is Toggle ? "toggle" : "button") + (!s.interactable ? ", off" : s is Toggle && ((Toggle)s).isOn ? ", on" : "");
-                    List<string> texts = Texts(Row(s.gameObject) ?? s.gameObject);
+                        : s is InputField ? "input" : (s is Toggle ? "toggle" : "button") + (!s.interactable ? ", off" : s is Toggle && ((Toggle)s).isOn ? ", on" : "");
+                    List<string> texts = s is InputField ? new List<string> { ((InputField)s).text } : Texts(Row(s.gameObject) ?? s.gameObject);
                     texts.Insert(0, "  (" + kind + ") " + Address(s.gameObject));
+                    o.WriteLine(string.Join(" | ", texts));
+                }
+                foreach (GameObject go in Pointed(panel))
+                {
+                    List<string> texts = Texts(Row(go) ?? go);
+                    texts.Insert(0, "  (pointer) " + Address(go));
                     o.WriteLine(string.Join(" | ", texts));
                 }
             }
@@ -160,6 +167,35 @@ public static class Scenes
             Vector3 p = ScreenPoint(c.gameObject);
             o.WriteLine("  " + Address(c.gameObject) + " at " + Mathf.RoundToInt(p.x) + "," + Mathf.RoundToInt(p.y));
         }
+    }
+
+    // Beside buttons, toggles, sliders and input fields, what answers a pointer click, down or up
+    // inside a panel: each object whose own components handle it, or, where that object shows no
+    // image, the images beneath it that the view makes by name rather than for a field (the
+    // drums: the handler reads which of them the pointer lands on).
+    static List<GameObject> Pointed(Transform panel)
+    {
+        List<GameObject> found = new List<GameObject>();
+        foreach (MonoBehaviour m in panel.GetComponentsInChildren<MonoBehaviour>())
+        {
+            if (!(m is IPointerClickHandler || m is IPointerDownHandler || m is IPointerUpHandler) || m.GetComponent<Selectable>() != null) continue;
+            List<GameObject> parts = new List<GameObject>();
+            if (m.GetComponent<Image>() == null)
+                foreach (Image image in m.GetComponentsInChildren<Image>()) if (!ForField(image.transform, m.transform)) parts.Add(image.gameObject);
+            if (parts.Count == 0) parts.Add(m.gameObject);
+            foreach (GameObject go in parts) if (!found.Contains(go) && Reachable(go)) found.Add(go);
+        }
+        return found;
+    }
+
+    // Whether an object bears the name of a field of a component above it, up to an ancestor: the
+    // view made it for that field.
+    static bool ForField(Transform t, Transform upTo)
+    {
+        for (Transform above = t.parent; above != null; above = above == upTo ? null : above.parent)
+            foreach (Component c in above.GetComponents<Component>())
+                if (c.GetType().GetField(t.name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) != null) return true;
+        return false;
     }
 
     // The screen point of an object: a canvas covers the screen, so its points are screen points;

@@ -95,6 +95,18 @@ public class BattleJobTests
     }
 
     [Fact]
+    public void ATouchOnAButtonIsNoAttack()
+    {
+        TrophyDataInfo taps = TrophyManager.instance.GetTrophyDataInfo(TrophyType.TapCount);
+        double count = taps.currentProgress;
+        GameFixture.Do("tap menuBtn");
+        GameFixture.Do("wait 0.5");
+        Assert.Equal(count, taps.currentProgress);
+        GameFixture.Do("tap");
+        Assert.Equal(count + 1, taps.currentProgress);
+    }
+
+    [Fact]
     public void ACritTapMultipliesTheDamage()
     {
         GameFixture.RunUntil(() => BattleManager.instance.currentEnemy != null);

@@ -75,13 +75,18 @@ public class RewardJobTests
         CloseWelfare();
     }
 
-    // Two starts of the program with a player of their own: the second, after a quit, shows the
-    // sign-in box, and closing it shows the offline gold, paid when the popup closes by itself.
+    // Starts of the program with a player of their own: after a quit, the next start shows the
+    // sign-in box; left open while the app is away long enough to log in again, it closes with the
+    // scene and so does the offline gold it opens; at the next start closing it shows the offline
+    // gold, paid when the popup closes by itself.
     [Fact]
     public void ComingBackShowsSignInBoxThenOfflineGold()
     {
         string prefs = Path.Combine(Path.GetDirectoryName(game.Prefs), "prefsBack");
-        Host(prefs, "wait 6\nclick enterBtn\nwait 6\ntype nameText Back\nclick sendBtn\nwait 4\nquit\n");
+        Assert.Contains("  (input) nameText | ", Host(prefs, "wait 6\nclick enterBtn\nwait 6\nui\ntype nameText Back\nclick sendBtn\nwait 4\nquit\n"));
+        string away = Host(prefs, "wait 6\nclick enterBtn\nwait 6\nbackground 16\nwait 6\nclick enterBtn\nwait 6\nui\nquit\n");
+        Assert.Contains("[loginRewardBox(Clone)]", away);
+        Assert.DoesNotContain("[exception]", away);
         string output = Host(prefs, "wait 6\nclick enterBtn\nwait 6\nclick okBtn\nwait 1\nclick closeBtn\nwait 1\nui\nwait 4.5\nui\nquit\n");
         Assert.Contains("消息类型:MSG_ID_LOGIN_REWARD", output);
         int popup = output.IndexOf("在您离开的");
@@ -186,7 +191,8 @@ public class RewardJobTests
         LuckBoxUI board = Find<LuckBoxUI>();
         LuckBoxProxy boxes = NetManager.getProxyByName("LuckBoxProxy") as LuckBoxProxy;
         Assert.Equal(0, boxes.openCount);
-        Click(board.cells[4]);
+        Assert.Contains("  (pointer) cells4", GameFixture.UI());
+        GameFixture.Do("click cells4");
         GameFixture.RunUntil(() => boxes.openCount == 1);
         Assert.Equal(4, boxes.boxList[0].showIndex);
         Assert.True(board.cells[4].openImage.gameObject.activeSelf);
@@ -327,6 +333,7 @@ public class RewardJobTests
         GameFixture.Do("click tapBattleBtn");
         GameFixture.Do("click joinBattleBtn");
         GameFixture.RunUntil(() => TapBattleManager.instance.startBattling);
+        Assert.Contains("  (pointer) goldDrum", GameFixture.UI());
         for (int i = 0; i < 2000 && TapBattleManager.instance.time > 0; i++)
         {
             GameFixture.Do("click goldDrum");

@@ -306,7 +306,9 @@ namespace UnityEngine
         {
             Action build;
             if (!scenes.TryGetValue(name, out build)) { Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been registered."); return; }
-            foreach (GameObject go in roots.ToArray()) if (!go.dontDestroy) DestroyNow(go);
+            // What the closing scene's objects make while it closes (in OnDestroy) closes with it.
+            List<GameObject> closing;
+            while ((closing = roots.FindAll(go => !go.dontDestroy)).Count > 0) foreach (GameObject go in closing) DestroyNow(go);
             Application.loadedLevelName = name;
             suspend++;
             try { build(); }

@@ -28,7 +28,8 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int b) { return b == 0 && up; }
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 
-        public static void PressMouse(Vector3 position) { events.Enqueue(position); }
+        // over: the object at that place; while the button is down the event system's raycast finds it when it is on a canvas.
+        public static void PressMouse(Vector3 position, GameObject over = null) { events.Enqueue(new KeyValuePair<Vector3, GameObject>(position, over)); }
         public static void ReleaseMouse() { events.Enqueue(null); }
         public static void PressKey(KeyCode key) { events.Enqueue(key); }
 
@@ -38,11 +39,16 @@ namespace UnityEngine
             keysDown.Clear();
             if (events.Count == 0) return;
             object e = events.Dequeue();
-            if (e is Vector3) { mousePosition = (Vector3)e; down = !button; button = true; }
+            if (e is KeyValuePair<Vector3, GameObject>)
+            {
+                KeyValuePair<Vector3, GameObject> press = (KeyValuePair<Vector3, GameObject>)e;
+                mousePosition = press.Key; down = !button; button = true;
+                EventSystems.EventSystem.Press(press.Value);
+            }
             else if (e is KeyCode) keysDown.Add((KeyCode)e);
-            else { up = button; button = false; }
+            else { up = button; button = false; EventSystems.EventSystem.Press(null); }
         }
 
-        internal static void ResetState() { events.Clear(); keysDown.Clear(); button = down = up = false; mousePosition = Vector3.zero; }
+        internal static void ResetState() { EventSystems.EventSystem.Press(null); events.Clear(); keysDown.Clear(); button = down = up = false; mousePosition = Vector3.zero; }
     }
 }

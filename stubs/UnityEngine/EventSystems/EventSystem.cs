@@ -6,7 +6,7 @@ namespace UnityEngine.EventSystems
     public class EventSystem : UIBehaviour
     {
         static EventSystem s_current;
-        static GameObject s_pointerOver;
+        static GameObject s_pointerOver, s_pressed;
 
         // Made on first use when the scene has none.
         public static EventSystem current
@@ -20,13 +20,21 @@ namespace UnityEngine.EventSystems
 
         protected void OnEnable() { s_current = this; }
 
-        // Only the object being clicked is under the pointer.
+        // Only the object being clicked, or a UI object pressed at its place, is under the pointer.
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
         {
-            if (s_pointerOver != null) raycastResults.Add(new RaycastResult { gameObject = s_pointerOver });
+            GameObject over = s_pointerOver ?? s_pressed;
+            if (over != null) raycastResults.Add(new RaycastResult { gameObject = over });
         }
 
-        public bool IsPointerOverGameObject(int pointerId = -1) { return s_pointerOver != null; }
+        public bool IsPointerOverGameObject(int pointerId = -1) { return (s_pointerOver ?? s_pressed) != null; }
+
+        // The object a mouse press is at (null on release): a raycast finds it while the button is
+        // down, when it is on a canvas.
+        internal static void Press(GameObject over)
+        {
+            s_pressed = over != null && over.GetComponentInParent<Canvas>() != null ? over : null;
+        }
 
         // Pointer down, up and click, each to the first object up the parent chain that handles it.
         public static void Click(GameObject target)
