@@ -28,7 +28,7 @@ public class RewardIcon : MonoBehaviour {
             numText.text = string.Empty;
         }
 
-        if (ried.iconType == rewardIconType.heroIcon)
+        if (ried.iconType == rewardIconType.heroWeapon)
         {
             // The fly-back target is the HUD button matching the reward type. An unlisted type
             // leaves both the target and the sprite unset.

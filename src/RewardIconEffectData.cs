@@ -27,7 +27,7 @@ public class RewardIconEffectData
     /// </summary>
     public int getNum()
     {
-        if (iconType == rewardIconType.relicsSellIcon)
+        if (iconType == rewardIconType.relicsSellIcon || iconType == rewardIconType.heroWeapon)
         {
             return weaponNum;
         }

@@ -211,6 +211,29 @@ public class RewardJobTests
     }
 
     [Fact]
+    public void ALuckBoxOfAHeroWeaponShowsItThenTheEffectCloses()
+    {
+        // The open reply of a box that holds one weapon of hero 1001, as the server stand-in sends it.
+        Welfare(WelfareType.WelfareType_luckBox);
+        LuckBoxProxy boxes = NetManager.getProxyByName("LuckBoxProxy") as LuckBoxProxy;
+        GameFixture.RunUntil(() => boxes.boxList != null && Find<RewardIconEffectUI>() == null);
+        int opened = boxes.openCount, had = HeroManager.instance.getWeapon(1001);
+        pritanex.game.MessageBody reply = new pritanex.game.MessageBody { messageType = pritanex.game.MessageType.MSG_ID_OPEN_LUCKBOX, messageCode = pritanex.game.MessageCode.OK,
+            scOpenLuckBox = new pritanex.game.SCOpenLuckBox { type = pritanex.game.LuckBoxType.luck_weapon, index = -1 } };
+        reply.scOpenLuckBox.heroLevels.Add(new pritanex.game.HeroLevel { heroId = 1001, amount = had + 1 });
+        Proxy.netEventManager.dispatchEvent(reply.messageType.ToString(), reply);
+        Frames(2);
+        Assert.Equal(had + 1, HeroManager.instance.getWeapon(1001));
+        Assert.Equal("  numText: 1", GameFixture.UI().SkipWhile(l => l != "[rewardIconEffectUI(Clone)]").ElementAt(1));
+        GameFixture.RunUntil(() => Find<RewardIconEffectUI>() == null, 5);
+
+        // The server stand-in never dealt that box: the game goes back to what it holds.
+        boxes.openCount = opened;
+        HeroManager.instance.refreshHeroWeapon(new System.Collections.Generic.List<pritanex.game.HeroLevel> { new pritanex.game.HeroLevel { heroId = 1001, amount = had } });
+        CloseWelfare();
+    }
+
+    [Fact]
     public void RebateTiersStayClosedWithoutPaymentAndPayButtonOpensTheMall()
     {
         // The tab shows the payment total the panel asks for when it opens.
