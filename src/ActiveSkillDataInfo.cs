@@ -89,7 +89,7 @@ public class ActiveSkillDataInfo : SkillDataInfo
     {
         coolDownTimer -= amount;
 
-        double leftCD = GetCooldownTime();
+        double leftCD = GameServerVars.enablePermanentShadowClone ? GetCooldownTime() : GetActiveTime() + GetCooldownTime();
 
         leftCD = leftCD - (GameControl.currentTime() - lastReleaseTime);
         if (leftCD < 0) {
@@ -179,7 +179,7 @@ public class ActiveSkillDataInfo : SkillDataInfo
             return fairySkillMagnitude;
         }
 
-        return magnitude + upgradeMagnitude * (exponentForLevel-1);
+        return magnitude + upgradeMagnitude * exponentForLevel;
     }
 
     public double GetNextUpgradeCost()
