@@ -88,6 +88,11 @@ public class AngerManager : MonoBehaviour
 	 */
 	private int _subAnger;
 
+	/// <summary>
+	/// Fractional decay carried between frames.
+	/// </summary>
+	private float _subAngerRemainder = 0;
+
 	/**
 	 * 怒气值最大等级
 	 */
@@ -480,13 +485,20 @@ public class AngerManager : MonoBehaviour
 
 		// 怒气不是0时，减少怒气
 		{
-			// Truncating to int means a small subValue can remove 0 per frame. Example: 60 fps
-			// gives deltaTime 0.0167, so subValue 50 yields 0.83, which becomes 0.
-			int farSubNum = (int)(Time.deltaTime*_subAnger);
+			// The fractional part is carried to later frames. Example: 60 fps gives deltaTime
+			// 0.0167, so subValue 50 yields 0.83 per frame, which accumulates until a whole point.
+			_subAngerRemainder += Time.deltaTime*_subAnger;
+			int farSubNum = (int)_subAngerRemainder;
+			_subAngerRemainder -= farSubNum;
 			
 			_currentAnger -= farSubNum;
 
 			_currentAnger = Mathf.Max(_currentAnger, 0);
+
+			if(_currentAnger == 0)
+			{
+				_subAngerRemainder = 0;
+			}
 
 
 		}
@@ -931,7 +943,7 @@ public class AngerManager : MonoBehaviour
 			}
 			else
 			{
-				_freeSafeTime = _freeSafeTime - wTime;
+				_freeSafeTime = -wTime;
 				wTime = 0;
 			}
 			
