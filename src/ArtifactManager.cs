@@ -173,10 +173,10 @@ public class ArtifactManager
         {
             ArtifactsInfo info = canBuyList[i];
             totalStarLevel += Mathf.Abs(info.starLevel - 4);
-            // Running sum compared with >=, and resultRate is reused to hold the chosen id.
-            // Example: weights 3 and 1 with a roll of 0..3 give the first entry for 0 to 3, so the
-            // second can never win.
-            if (totalStarLevel >= resultRate)
+            // Running sum compared with >, and resultRate is reused to hold the chosen id.
+            // Example: weights 3 and 1 with a roll of 0..3 give the first entry for 0 to 2 and the
+            // second for 3.
+            if (totalStarLevel > resultRate)
             {
                 resultRate = info.id;
                 break;
