@@ -36,18 +36,23 @@ public class ComboUI : MonoBehaviour {
         {
             var ch = charArr[i];
             int digit = System.Convert.ToInt32(ch.ToString());
-            // Digit objects only grow; after a drop from 100 to 99 the unused third object keeps
-            // its old sprite.
+            // Digit objects only grow; after a drop from 100 to 99 the unused third object is
+            // hidden.
             if (i >= numImage.Count)
             {
                 createNum();
             }
             ComboNumber comboNum = numImage[i];
+            comboNum.gameObject.SetActive(true);
             comboNum.setNum(digit);
+        }
+        for (int i = charArr.Length; i < numImage.Count; i++)
+        {
+            numImage[i].gameObject.SetActive(false);
         }
         // Laid out right to left from the anchor, since each digit's pivot is at its left edge;
         // widths 30, 40 give x -40 and -70.
-        for (int i = numImage.Count - 1; i >= 0; i--)
+        for (int i = charArr.Length - 1; i >= 0; i--)
         {
             ComboNumber comboNum = numImage[i];
             RectTransform rect = comboNum.gameObject.GetComponent<RectTransform>();
