@@ -98,6 +98,7 @@ public class EffectSprite : GameSprite
         if (isRun)
         {
             _dir = endPoint - gameObject.transform.localPosition;
+            _dir.z = 0;
 
             // Snaps to the end once the remaining distance fits within one frame's step, so the
             // sprite never overshoots or jitters around the target.
