@@ -179,8 +179,8 @@ public class EnemySprite : GameSprite {
 				int index = Random.Range(0,_colorList.Count);
                 if (_colorList.Count > 0)
                 {
-                    // sharedMaterial changes the material for every renderer that shares it.
-                    _meshRenderer.sharedMaterial.SetInt("_Hue", _colorList[index]);
+                    // material gives this renderer its own instance, so the hue stays per enemy.
+                    _meshRenderer.material.SetInt("_Hue", _colorList[index]);
                 }
 			}
 		}
@@ -212,8 +212,8 @@ public class EnemySprite : GameSprite {
 	{
 		endPoint = point;
 		
-		// Distance is taken from the world position, while Update moves localPosition.
-		float dis = Vector3.Distance (endPoint, transform.position);
+		// Distance is taken from the local position, matching how Update moves localPosition.
+		float dis = Vector3.Distance (endPoint, transform.localPosition);
 		if(speed == 0)
 		{
 			_speed = dis / moveTime;
