@@ -64,6 +64,10 @@ public class GestureManager : MonoBehaviour {
 		// With one finger, the camera moves opposite the finger's screen delta, applied straight
 		// to the world position.
 		if (touchPos [1] == Vector3.zero) {
+			if (touchPos [0] == Vector3.zero) {
+				touchPos [0] = position;
+				return;
+			}
 			Vector3 offset = position -  touchPos [0];
 			if (offset == Vector3.zero) {
 				return;
