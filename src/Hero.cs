@@ -224,7 +224,9 @@ public class Hero : MonoBehaviour
         {
             // set the hero respawn time on hero data. this will be checked for during routine update
             _heroDataInfo.KillHero(respawnTime);
-            heroSprite.gameObject.SetActive(false);
+            heroSprite.enabled = false;
+            foreach (Renderer r in heroSprite.GetComponentsInChildren<Renderer>())
+                r.enabled = false;
 
             // load dead hero effect object
             _heroDeadObject = ResLoader.loadAndInstantiate("ani/effect/sceneEffect/heroDeadObject");
@@ -349,7 +351,9 @@ public class Hero : MonoBehaviour
         if (_heroDataInfo.IsUnlocked())
         {
             _heroDataInfo.RespawnHero();
-            heroSprite.gameObject.SetActive(true);
+            heroSprite.enabled = true;
+            foreach (Renderer r in heroSprite.GetComponentsInChildren<Renderer>())
+                r.enabled = true;
 
             if (_heroDeadObject)
             {

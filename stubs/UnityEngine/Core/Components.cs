@@ -46,6 +46,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material mat;
+        public bool enabled { get; set; } = true;
         public Material sharedMaterial { get { return mat; } set { mat = value; } }
         public Material material
         {
