@@ -430,6 +430,9 @@ public class HeroListCell:ListCell
             }
             lvUpBtn.targetGraphic.color = Color.white;
             lvUpText.text = "召唤";
+            coinImage.gameObject.SetActive(true);
+            diamondImage.gameObject.SetActive(false);
+            listCellBg.color = Color.white;
             lvLabel.gameObject.SetActive(false);
             lvText.gameObject.SetActive(false);
             damageLabel.gameObject.SetActive(false);
