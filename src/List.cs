@@ -322,7 +322,7 @@ public class List : MonoBehaviour, IBeginDragHandler
 
         if (direction == Direction.Horizontal)
         {
-            item.x = item.x - scrollContent.anchoredPosition.x;
+            item.x = item.x + scrollContent.anchoredPosition.x;
             // True when the cell sits within half a cell of the last fully visible slot at the far
             // edge.
             float distance = viewPortSize.x - CellScale;
@@ -360,11 +360,11 @@ public class List : MonoBehaviour, IBeginDragHandler
                 return;
             }
             // Puts the cell after index at the far edge. Example: cell 100, viewport 400, index 5
-            // gives 300.
-            _scPos.x = (index + 2) * CellScale - viewPortSize.x;
-            if (_scPos.x > maxSize.x)
+            // gives -300.
+            _scPos.x = -((index + 2) * CellScale - viewPortSize.x);
+            if (_scPos.x < -maxSize.x)
             {
-                _scPos.x = maxSize.x;
+                _scPos.x = -maxSize.x;
             }
         }
         else if (direction == Direction.Vertical)
@@ -395,10 +395,10 @@ public class List : MonoBehaviour, IBeginDragHandler
             Vector2 tgt = scrollContent.anchoredPosition;
             if (direction == Direction.Horizontal)
             {
-                // Moves only in the positive direction at 300 units per second.
-                tgt.x += 300 * Time.deltaTime;
+                // Moves only in the negative direction at 300 units per second.
+                tgt.x -= 300 * Time.deltaTime;
 
-                if (tgt.x > tempPos.x)
+                if (tgt.x < tempPos.x)
                 {
                     tgt.x = tempPos.x;
                 }
