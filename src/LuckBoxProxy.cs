@@ -32,7 +32,7 @@ public class LuckBoxProxy : Proxy
 	
 	public bool checkIsOpen(LuckBox lb)
 	{
-		if (lb.index < openCount - 1)
+		if (lb.index < openCount)
 		{
 			return true;
 		}
