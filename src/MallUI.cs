@@ -60,6 +60,7 @@ public class MallUI : MonoBehaviour {
             buyWeaponCount = count;
         }
         else {
+            buyWeaponCount = count;
             var tmpChild = tabData[2].gameObject.GetComponent<WeaponChild>();
             tmpChild.setData(count);
         }
