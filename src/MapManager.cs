@@ -25,10 +25,10 @@ public class MapManager : MonoBehaviour {
 	void Awake(){
 		GameConst.mapLayer = transform;
 			
-		currentIndex = Random.Range(1001, 1016);
 		List<MapData> list = GameConfig.mapData.maplist;
-		// Assumes map id 10xx sits at list index xx - 1. Random.Range with ints excludes 1016, so
-		// this picks 1001 to 1015.
+		currentIndex = Random.Range(1001, 1001 + list.Count);
+		// Assumes map id 10xx sits at list index xx - 1. Random.Range with ints excludes the upper
+		// bound, so this picks an id within the list.
 		currentMapName = list[currentIndex%1000-1].name;
 		int index = currentIndex;
 		_nextSky = ResLoader.loadGameRes<Sprite>("images/map/"+index);
