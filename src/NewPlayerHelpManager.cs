@@ -93,6 +93,11 @@ public class NewPlayerHelpManager : MonoBehaviour
     /// </summary>
     private void resetLoginFun()
     {
+        foreach (NewPlayerDataInfo npdi in _datas.Values)
+        {
+            npdi.isFinish = false;
+        }
+        _isAllFinish = false;
         init();
     }
 
@@ -187,9 +192,11 @@ public class NewPlayerHelpManager : MonoBehaviour
             foreach (int id in progress)
             {
                 NewPlayerDataInfo npdi = getNewPlayerDataInfoById(id);
-                // getNewPlayerDataInfoById returns null for ids not in config, so every saved id
-                // must exist in the config table.
-                npdi.isFinish = true;
+                // getNewPlayerDataInfoById returns null for ids not in config; such ids are skipped.
+                if (npdi != null)
+                {
+                    npdi.isFinish = true;
+                }
             }
         }
     }
