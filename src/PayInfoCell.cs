@@ -24,7 +24,7 @@ public class PayInfoCell : MonoBehaviour {
     /// Type 2 refreshes the text, which can change the first-purchase description after a purchase.
     /// </summary>
     void moneyChangeEventFun(int type) {
-        if (type == 2) {
+        if (type == 2 && _data != null) {
             setData(_data);
         }
     }
