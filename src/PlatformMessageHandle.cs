@@ -161,7 +161,7 @@ using pritanex.game;
 
         public void adCallBack(string data)
         {
-            if (!isShowChannel())
+            if (!isShowChannel() && data != "finish")
             {
                 return;
             }
