@@ -66,7 +66,12 @@ public class PlayerDataInfo
 	/// </summary>
 	private void resetLoginDelegateHandler()
 	{
+		LoginProxy loginProxy = NetManager.getProxyByName("loginProxy") as LoginProxy;
 		init();
+		if(loginProxy.currentPlayer != null && Global.goldSyncServer > 0)
+		{
+			gold += Global.goldSyncServer;
+		}
 	}
 	/// <summary>
 	/// 根据服务器数据初始化玩家数据
