@@ -50,6 +50,8 @@ public class PlayerTapManager : MonoBehaviour
 	void OnDestroy()
 	{
 		TouchManager.touchBeginEvent -= PlayerTouchHandler;
+		TouchManager.touchMoveEvent -= playerHoldTouchHandler;
+		TouchManager.touchEndEvent -= playerReleasedTouchHandler;
 	}
 
 	//call from playerManager when upgrades are maxed
