@@ -304,12 +304,12 @@ public class PowerUpManager : UnityEngine.MonoBehaviour {
 
     IEnumerator RunPowerUpTimer(PowerDataInfo powerUp)
     {
-        // Runs only once, on the coroutine's first step, because the method returns null at once.
-        if (powerUp.activeTimer > 0)
+        // Counts the timer down one frame at a time until it runs out.
+        while (powerUp.activeTimer > 0)
         {
             powerUp.DecreaseFromActiveTimer(Time.deltaTime);
+            yield return null;
         }
-        return null;
     }
 
     public double getGuardianShieldTypeCoolDown()
