@@ -34,9 +34,8 @@ public class PressEventTrigger : MonoBehaviour, IPointerDownHandler, IPointerUpH
         if (isPointDown && Time.time - lastInvokeTime > interval)
         {
             press.Invoke();
-            // A count of -1 means unlimited repeats. For a finite count, lastInvokeTime is not
-            // advanced, so press fires on every frame until the count runs out, and then the hold
-            // ends.
+            // A count of -1 means unlimited repeats. For a finite count, press fires once per
+            // interval until the count runs out, and then the hold ends.
             if (count == -1)
             {
                 //可以无限用
@@ -44,6 +43,7 @@ public class PressEventTrigger : MonoBehaviour, IPointerDownHandler, IPointerUpH
             }
             else
             {
+                lastInvokeTime = Time.time;
                 count--;
                 if (count == 0)
                 {
