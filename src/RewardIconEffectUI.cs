@@ -70,9 +70,20 @@ public class RewardIconEffectUI : MonoBehaviour {
 
     IEnumerator startEffect()
     {
-        // The wait lets layout settle before sizes are read. An empty list makes the childs[0]
-        // access below throw.
+        // The wait lets layout settle before sizes are read. An empty list skips straight to
+        // removing the screen.
         yield return new WaitForEndOfFrame();
+
+        if (childs.Count == 0)
+        {
+            showPanel();
+            if (_sourceType == "totalPaymentReward")
+            {
+                checkTotalPaymentRewardComplete();
+            }
+            UIManager.removeUI("ui/payBagUI/rewardIconEffectUI");
+            yield break;
+        }
        
         
         RectTransform parentRT = (RectTransform)transform;
