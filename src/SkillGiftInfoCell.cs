@@ -99,9 +99,9 @@ public class SkillGiftInfoCell : MonoBehaviour {
         // A start or end time of 0 means no countdown.
         if (_data != null && !_data.open && _data.startTime > 0 && _data.endTime > 0) {
             var time = GameControl.currentTime();
-            if (_data.startTime <= time && _data.endTime >= time) {
+            if (_data.startTime <= time) {
                 var delta = _data.endTime - time;
-                // At the exact end second, delta is 0, so the cell hides itself and asks the
+                // From the end second on, delta is 0 or less, so the cell hides itself and asks the
                 // parent to recompute the content height.
                 if (delta > 0) {
                     limitTimeText.text = StringUtil.showTimeHHMM((int) delta);
