@@ -154,6 +154,8 @@ public class SkillManager : MonoBehaviour {
 	//from connect
 	void resetSkillDataHandler () {
 		Debug.Log ("resetSkillDataHandler");
+		StopCoroutine("RunActiveTimer");
+		StopCoroutine("RunCooldownTimer");
 		// Starts the timers for active skills and adds the buffs of unlocked global passives whose
 		// hero is alive and unlocked; clearAllSkillBuff undoes these buffs.
 		foreach (SkillDataInfo skill in allSkillInfo.Values) {
@@ -164,8 +166,9 @@ public class SkillManager : MonoBehaviour {
 			//if the skill is a global type special skill, add its magnitude to the player's stats
 			else if (skill.isUnlocked && skill.isGlobal) {
 				//check to see which hero this skill is assigned to
-				HeroDataInfo heroDataInfo = HeroManager.instance.heroDataInfos[skill.ownerID];
-				if (heroDataInfo.IsUnlocked() && !heroDataInfo.isDead) {
+				HeroDataInfo heroDataInfo;
+				HeroManager.instance.heroDataInfos.TryGetValue(skill.ownerID, out heroDataInfo);
+				if (heroDataInfo != null && heroDataInfo.IsUnlocked() && !heroDataInfo.isDead) {
 					PlayerManager.instance.AddStatBuff(skill.buffType, skill.GetMagnitude(), true);
 				}
 			}
