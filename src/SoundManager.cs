@@ -161,9 +161,7 @@ public class SoundManager : MonoBehaviour {
 		audioSource.rolloffMode = AudioRolloffMode.Linear;
 		
 		
-		if (mute) {
-			audioSource.mute = true;
-		}
+		audioSource.mute = mute;
 		
 		
 		audioSource.Play();
