@@ -16,7 +16,7 @@ public class StageNumCenter : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		num = (int)BattleManager.instance.currentStage;
+		num = (int)BattleManager.instance.currentStage + 1;
 		imageRect = stageImage.transform as RectTransform;
 		textRect = numText.transform as RectTransform;
 		parentRect = imageRect.parent as RectTransform;
