@@ -24,6 +24,8 @@ public class TrophyListCell : ListCell
 
     private bool _btnStats = false;
 
+    private bool _waitingReply = false;
+
     void Awake()
     {
         flyImage.enabled = false;
@@ -64,6 +66,7 @@ public class TrophyListCell : ListCell
             return;
         }
         _btnStats = true;
+        _waitingReply = true;
         if (SoundManager.instance != null)
         {
             SoundManager.instance.PlaySound(SoundEnum.openPanel, false, false);
@@ -76,8 +79,8 @@ public class TrophyListCell : ListCell
         // goalsCollected + 1 is the collected count after this claim.
         int diamond = tdi.collectDiamond();
         TrophyProxy tp = NetManager.getProxyByName("trophyProxy") as TrophyProxy;
-        // Assignment replaces any handler already set, so only this cell is called back.
-        tp.callBack = callBack;
+        // Every cell still waiting is called back, so none stays waiting after a reply.
+        tp.callBack += callBack;
         tp.sendTrophyProgress();
         tp.sendCollectTrophy((int)tdi.trophyID, diamond, tdi.goalsCollected + 1, tdi.goalsCompleted);
         StartCoroutine("delayChangeBtnStats");
@@ -99,6 +102,7 @@ public class TrophyListCell : ListCell
 
     void callBack()
     {
+        _waitingReply = false;
         btn.interactable = true;
         TrophyProxy tp = NetManager.getProxyByName("trophyProxy") as TrophyProxy;
         tp.callBack -= callBack;
@@ -173,7 +177,7 @@ public class TrophyListCell : ListCell
             bg1.gameObject.SetActive(false);
         }
         // A claim is possible only while more goals are completed than collected.
-        btn.interactable = tdi.goalsCollected < tdi.goalsCompleted;
+        btn.interactable = !_waitingReply && tdi.goalsCollected < tdi.goalsCompleted;
         //设置奖励钻石
         if (tdi.rewards.Length <= tdi.goalsCollected)
         {
