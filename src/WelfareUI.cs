@@ -107,6 +107,7 @@ public class WelfareUI : MonoBehaviour
             // updateLuckBox has just assigned it.
             lbp.showLuckBoxCallBack = delegate() {
                 lbp.showLuckBoxCallBack = null;
+                if (currentGameObject != null) return;
                 updateLuckBox(); 
                 LuckBoxUI lb =  currentGameObject.GetComponent<LuckBoxUI>();
                 lb.setData();
