@@ -165,6 +165,7 @@ public class LoaderManager :MonoBehaviour
 
 	IEnumerator loadConfig(string path)
 	{
+		System.Action<string> callBack=localCallBack;
 		WWW download=new WWW(path);
 		yield return download;
 		if(download.error!=null)
@@ -174,9 +175,9 @@ public class LoaderManager :MonoBehaviour
 			download=null;
 			yield break;
 		}
-		if(localCallBack!=null)
+		if(callBack!=null)
 		{
-			localCallBack.Invoke(download.text as string);
+			callBack.Invoke(download.text as string);
 		}
 	}
 }
