@@ -59,6 +59,9 @@ public class SingleLoader :MonoBehaviour
 	
 	IEnumerator loadFile(string url)
 	{
+		SingleLoadFileType type=fileType;
+		System.Action<object> onComplete=loadComplete;
+		System.Action<string> onError=loadError;
 		WWW download=new WWW(url);
 		yield return download;
 		if(download.error!=null)
@@ -67,34 +70,34 @@ public class SingleLoader :MonoBehaviour
 			Debug.Log("error:"+error);
 			download.Dispose();
 			download=null;
-			if(loadError!=null)
+			if(onError!=null)
 			{
-				loadError.Invoke(error);
+				onError.Invoke(error);
 			}
 			yield break;
 		}
 		object obj=download.text;
-		if(fileType==SingleLoadFileType.assetBundle)
+		if(type==SingleLoadFileType.assetBundle)
 		{
 			obj=download.assetBundle;
 		}
-		else if(fileType==SingleLoadFileType.audioClip)
+		else if(type==SingleLoadFileType.audioClip)
 		{
 			obj=download.audioClip;
 		}
-		else if(fileType==SingleLoadFileType.bytes)
+		else if(type==SingleLoadFileType.bytes)
 		{
 			obj=download.bytes;
 		}
-		else if(fileType==SingleLoadFileType.texture)
+		else if(type==SingleLoadFileType.texture)
 		{
 			obj=download.texture;
 		}
 		download.Dispose();
 		download=null;
-		if(loadComplete!=null)
+		if(onComplete!=null)
 		{
-			loadComplete.Invoke(obj);
+			onComplete.Invoke(obj);
 		}
 	}
 }
