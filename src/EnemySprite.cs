@@ -99,6 +99,7 @@ public class EnemySprite : GameSprite {
 		
 		if (isRun) {
 			_dir = endPoint - this.gameObject.transform.localPosition;
+			_dir.z = 0;
 			// Snaps to the end point once the remaining distance fits in one frame's step, which
 			// avoids overshooting and jitter.
 			if (Mathf.Abs (_dir.magnitude) <= _speed * Time.deltaTime) {

@@ -129,6 +129,7 @@ public class Hero : MonoBehaviour
         if (isRun)
         {
             _dir = endPoint - gameObject.transform.localPosition;
+            _dir.z = 0;
 
             if (Mathf.Abs(_dir.magnitude) <= _speed * Time.deltaTime)
             {

@@ -94,6 +94,7 @@ public class PlayerSprite : GameSprite {
         if (isRun)
         {
             _dir = endPoint - gameObject.transform.localPosition;
+            _dir.z = 0;
             // Arrival is when the remaining distance fits in this frame's step; snapping to
             // endPoint then prevents overshooting and jitter around the target.
             if (Mathf.Abs(_dir.magnitude) <= _speed * Time.deltaTime)
