@@ -201,6 +201,19 @@ public class BattleJobTests
     }
 
     [Fact]
+    public void AKnockedOutHeroComesBackByItselfWhenItsTimeIsUp()
+    {
+        HeroDataInfo info = FirstHero();
+        Hero hero = HeroManager.instance.data[info.id].GetComponent<Hero>();
+        // A revive-time bonus of -100% puts the respawn time at the knock-out itself.
+        PlayerManager.instance.AddStatBuff(BuffType.ReviveTime, -1);
+        hero.KillHero();
+        PlayerManager.instance.RemoveStatBonus(BuffType.ReviveTime, -1);
+        Assert.True(info.isDead);
+        GameFixture.RunUntil(() => !info.isDead);
+    }
+
+    [Fact]
     public void PlayerLevelsUpByOneTenAndAHundredForGold()
     {
         int level = Me.playerLevel;
@@ -313,6 +326,8 @@ public class BattleJobTests
         Click(Find<PlayerListCell>(c => c.nameText.text == skill.GetLocalizedName()).lvUpBtn);
         GameFixture.Do("click menuBtn");
         Assert.Equal(level + 1, (int)skill.skillLevel);
+        // 140 times the tap damage at level 1, 70 more for each level above it.
+        Assert.Equal(140 + 70 * level, skill.GetMagnitude());
         Assert.True(SkillButton(903).gameObject.activeInHierarchy);
         GameFixture.RunUntil(() => Server().playerSkills.Exists(k => k.skillId == 903 && k.level == level + 1));
     }

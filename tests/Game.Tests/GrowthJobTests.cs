@@ -211,6 +211,11 @@ public class GrowthJobTests
     public void FastTapsBuildAnger()
     {
         AngerManager anger = CalmAnger();
+        GameFixture.Do("tap");
+        GameFixture.Do("tap");
+        Assert.True(anger.currentAnger > 0);
+        // Once the taps stop, anger drains away.
+        GameFixture.RunUntil(() => anger.currentAnger == 0, 5);
         for (int i = 0; i < 25; i++) GameFixture.Do("tap");
         Assert.Equal(1, anger.currentLevel);
         Assert.True(anger.damageValue > 0);

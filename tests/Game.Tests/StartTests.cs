@@ -30,6 +30,8 @@ public class StartTests
         Assert.Matches("name:Hero\\s+id:[2-9]", output);
         Assert.DoesNotContain("sendBtn", output);
         Assert.Contains("mainUI", output);
+        // The stage number shows from the start.
+        Assert.Matches("coinText: [^\\n]*\\n\\s*numText: [1-9]", output);
     }
 
     [Fact]
