@@ -177,7 +177,7 @@ public class LoaderManager :MonoBehaviour
 		}
 		if(callBack!=null)
 		{
-			callBack.Invoke(download.text as string);
+			callBack.Invoke(download.text);
 		}
 	}
 }
