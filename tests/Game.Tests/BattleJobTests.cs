@@ -197,20 +197,13 @@ public class BattleJobTests
         GameFixture.RunUntil(() => !hero.isDead);
         Assert.Equal(diamonds - cost, (int)Me.diamonds);
         Assert.False(GameFixture.Shown("heroDeadUI"));
-        battle.SetStageProgress(stage, stage, 0, true);
-    }
-
-    [Fact]
-    public void AKnockedOutHeroComesBackByItselfWhenItsTimeIsUp()
-    {
-        HeroDataInfo info = FirstHero();
-        Hero hero = HeroManager.instance.data[info.id].GetComponent<Hero>();
-        // A revive-time bonus of -100% puts the respawn time at the knock-out itself.
+        // Knocked out with a revive-time bonus of -100%, the hero comes back by itself at once.
         PlayerManager.instance.AddStatBuff(BuffType.ReviveTime, -1);
-        hero.KillHero();
+        HeroManager.instance.data[hero.id].GetComponent<Hero>().KillHero();
         PlayerManager.instance.RemoveStatBonus(BuffType.ReviveTime, -1);
-        Assert.True(info.isDead);
-        GameFixture.RunUntil(() => !info.isDead);
+        Assert.True(hero.isDead);
+        GameFixture.RunUntil(() => !hero.isDead);
+        battle.SetStageProgress(stage, stage, 0, true);
     }
 
     [Fact]
