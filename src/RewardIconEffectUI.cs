@@ -76,12 +76,7 @@ public class RewardIconEffectUI : MonoBehaviour {
 
         if (childs.Count == 0)
         {
-            showPanel();
-            if (_sourceType == "totalPaymentReward")
-            {
-                checkTotalPaymentRewardComplete();
-            }
-            UIManager.removeUI("ui/payBagUI/rewardIconEffectUI");
+            closeEffect();
             yield break;
         }
        
@@ -171,7 +166,11 @@ public class RewardIconEffectUI : MonoBehaviour {
         // icon has arrived.
         yield return new WaitForSeconds(maxTime + 0.3f);
 
+        closeEffect();
+    }
 
+    void closeEffect()
+    {
         showPanel();
 
 
