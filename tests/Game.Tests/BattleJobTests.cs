@@ -102,6 +102,8 @@ public class BattleJobTests
         GameFixture.Do("tap menuBtn");
         GameFixture.Do("wait 0.5");
         Assert.Equal(count, taps.currentProgress);
+        // A tap counts while an enemy stands on the field, not between two enemies.
+        GameFixture.RunUntil(() => EnemyManager.instance.currentEnemySprite != null);
         GameFixture.Do("tap");
         Assert.Equal(count + 1, taps.currentProgress);
     }

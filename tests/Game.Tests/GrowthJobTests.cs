@@ -184,7 +184,8 @@ public class GrowthJobTests
         foreach (ShopListCell cell in Scenes.FindActive("mainUI").GetComponentsInChildren<ShopListCell>())
             if (cell.nameText.text == "战鼓") Click(cell.lvUpBtn);
         Assert.True(GameFixture.Shown("warDrumUI"));
-        GameFixture.RunUntil(() => BattleManager.instance.currentEnemy != null);
+        // The drum strikes an enemy that stands on the field, not one the heroes have just killed.
+        GameFixture.RunUntil(() => BattleManager.instance.currentEnemy != null && BattleManager.instance.currentEnemy.currentHP > 0 && EnemyManager.instance.currentEnemySprite != null);
         EnemyDataInfo enemy = BattleManager.instance.currentEnemy;
         double life = enemy.currentHP, gold = Player.gold;
         GameFixture.Do("click goldDrum");
