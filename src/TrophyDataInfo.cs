@@ -120,10 +120,9 @@ public class TrophyDataInfo {
     }
 
     public void SetTrophyInitial(double progress, int goalsCompleted, int goalsCollected) {
-        // Progress only rises; a lower saved value never lowers it.
-        if (this.currentProgress < progress) {
-            this.currentProgress = progress;
-        }
+        // The given progress replaces the current one, so a reset or a login with lower progress
+        // takes effect.
+        this.currentProgress = progress;
         this.goalsCompleted = 0;
         // Each goal is counted on its own, without stopping at the first unmet one.
         for (int i = 0; i < this.goals.Length; i++) {

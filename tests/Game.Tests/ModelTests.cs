@@ -114,4 +114,31 @@ public class ModelTests
         Assert.Equal(3, task.currentNum);
         Assert.Equal(3, am.checkGetRewardStatus(1));
     }
+
+    // A login (a new or another player) loads the trophies as the server gives them, though the
+    // progress before was higher.
+    [Fact]
+    public void ALoginReplacesHigherTrophyProgress()
+    {
+        GameResource res = new GameResource();
+        foreach (TrophyType type in new[] { TrophyType.MonsterKill, TrophyType.CollectRelics })
+            res.trophiesInfo.Add(new TrophiesInfo { trophiesInfoID = type.ToString(), name = "[XXX]", goal1 = 10, goal2 = 20, goal3 = 30, goal4 = 40, goal5 = 50 });
+        Player player = new Player();
+        player.trophyInfos.Add(new TrophyInfoFromServer { trophyId = (int)TrophyType.MonsterKill, progress = 25 });
+        startGame(res);
+        GameControl.resetLoginDelegate = null;
+        (NetManager.getProxyByName("loginProxy") as LoginProxy).currentPlayer = player;
+        new GameObject("playerManager").AddComponent<PlayerManager>();
+        new GameObject("trophyManager").AddComponent<TrophyManager>();
+        EngineLoop.RunFrame();
+        TrophyDataInfo kills = TrophyManager.instance.GetTrophyDataInfo(TrophyType.MonsterKill);
+        Assert.Equal(2, kills.goalsCompleted);
+
+        Player other = new Player();
+        other.trophyInfos.Add(new TrophyInfoFromServer { trophyId = (int)TrophyType.MonsterKill, progress = 5 });
+        (NetManager.getProxyByName("loginProxy") as LoginProxy).currentPlayer = other;
+        GameControl.resetLoginDelegate();
+        Assert.Equal(5, kills.currentProgress);
+        Assert.Equal(0, kills.goalsCompleted);
+    }
 }
