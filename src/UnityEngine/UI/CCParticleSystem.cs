@@ -257,6 +257,7 @@ namespace UnityEngine.UI
 					// UVs.
 					m_pParticles = new CCParticle[value];
 					m_uTotalParticles = value;
+					m_uAllocatedParticles = value;
 
 					// Four vertices per particle, in order bottom-left, bottom-right, top-right,
 					// top-left; the UV pattern below follows i % 4 to match that order.
@@ -279,8 +280,8 @@ namespace UnityEngine.UI
 							}
 							else if(i % 4 == 1)
 							{
-								quads[i].uv0.x = 0.0f;
-								quads[i].uv0.y = 1.0f;
+								quads[i].uv0.x = 1.0f;
+								quads[i].uv0.y = 0.0f;
 							}
 							else if(i % 4 == 2)
 							{
@@ -289,8 +290,8 @@ namespace UnityEngine.UI
 							}
 							else
 							{
-								quads[i].uv0.x = 1.0f;
-								quads[i].uv0.y = 0.0f;
+								quads[i].uv0.x = 0.0f;
+								quads[i].uv0.y = 1.0f;
 							}
 						}
 					}
@@ -430,7 +431,7 @@ namespace UnityEngine.UI
 				// rotation is dir
 				if(modeA.rotationIsDir)
 				{
-					particle.rotation = (float)(-Mathf.Rad2Deg * Vector2.Angle(Vector2.zero, particle.modeA.dir));
+					particle.rotation = (float)(-Mathf.Rad2Deg * Math.Atan2(particle.modeA.dir.y, particle.modeA.dir.x));
 				}
 			}
 			else
@@ -574,7 +575,15 @@ namespace UnityEngine.UI
 			// growing branch and builds the vertex array.
 			TotalParticles = m_uTotalParticles;
 
+			// The position type, emitter mode and auto-remove set in the inspector outlive the
+			// defaults that InitWithTotalParticles writes.
+			CCPositionType positionType = m_ePositionType;
+			CCEmitterMode emitterMode = m_nEmitterMode;
+			bool isAutoRemoveOnFinish = m_bIsAutoRemoveOnFinish;
 			InitWithTotalParticles(m_uTotalParticles);
+			m_ePositionType = positionType;
+			m_nEmitterMode = emitterMode;
+			m_bIsAutoRemoveOnFinish = isAutoRemoveOnFinish;
 
 			//根据类型， 计算发射频率
 			m_fEmissionRate = m_uTotalParticles / m_fLife;
